@@ -1,0 +1,10 @@
+using UnityEngine;
+/// <summary>
+/// 点击消失
+/// </summary>
+public class DestorySelfForClick : MonoBehaviour {
+
+	void DestorySelf(){
+		NGUITools.SetActive(gameObject, false);
+	}
+}
