@@ -429,7 +429,7 @@ public class DataAccess : MonoBehaviour {
 		return i;
 	}
 
-	public bool DataReadBool (string index,bool de )
+	public bool DataReadBool (string index,bool de = true)
 	{
 		bool i = false;
 		bool _iscontain = false;
