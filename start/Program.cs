@@ -82,7 +82,7 @@ public static class Program
 			case "show":
 				foreach (GameObject go in Engine.objects.ToArray())
 					if (go.transform.parent == null && (arg == null || go.name == arg.Split('/')[0]))
-						Show(arg == null ? go : Find(arg), arg == null ? go.name : arg);
+						Show(arg == null ? go : Find(arg), arg == null ? go.name : arg, arg != null);
 				break;
 			case "save":
 				Console.WriteLine(File.ReadAllText(Path.Combine(Application.persistentDataPath, "save.xml")));
@@ -132,12 +132,17 @@ public static class Program
 		Engine.SendMessage(other, message, selfCollider);
 	}
 
-	/// <summary>The renderer: the active objects under the root with what their widgets show.</summary>
-	static void Show(GameObject go, string path)
+	/// <summary>The renderer: the active objects under the root with what their widgets show, and where the named one stands.</summary>
+	static void Show(GameObject go, string path, bool where = false)
 	{
 		if (go == null || !go.active)
 			return;
 		StringBuilder line = new StringBuilder(path);
+		if (where)
+		{
+			Vector3 p = go.transform.position;
+			line.Append(string.Format(" at=({0:0.0},{1:0.0},{2:0.0}) radius={3:0.0}", p.x, p.y, p.z, Math.Sqrt(p.x * p.x + p.z * p.z)));
+		}
 		UILabel label = go.GetComponent<UILabel>();
 		UISprite sprite = go.GetComponent<UISprite>();
 		NumberSprite number = go.GetComponent<NumberSprite>();

@@ -70,7 +70,6 @@ public static class Scenes
 		Child<UIWing>(ui.mainMenu, "wing");
 
 		ui.taskMenu = Obj("taskMenu", r, null, false);
-		ui.taskMenu.AddComponent<ShopMenuTask>();
 		ui.taskMenu.AddComponent<UITaskNum>();
 		ui.taskMenu.AddComponent<UITaskFinish>();
 		GameObject table = Child<UITableTask>(ui.taskMenu, "table").gameObject;
@@ -90,6 +89,7 @@ public static class Scenes
 		ui.propMenu = Obj("propMenu", r, null, false);
 		ui.propMenu.AddComponent<PropMenu>().generalMenu = ui.generalMenu01.transform;
 		ui.propMenu.GetComponent<PropMenu>().speed = 1920f;
+		ui.propMenu.AddComponent<ShopMenuTask>();
 		GameObject drag = Obj("drag", ui.propMenu.transform);
 		drag.AddComponent<UIDraggablePanel>();
 		Child<UIPropTable>(drag, "table");
@@ -114,6 +114,9 @@ public static class Scenes
 		ui.skillBar02 = Child<UISkillBar>(ui.gameMenu, "skillBar02");
 		ui.soldierBar = Obj("soldierBar", ui.gameMenu.transform).AddComponent<UISprite>();
 
+		ui.setMenu = Obj("setMenu", r, null, false);
+		ui.button_music = Obj("button_music", ui.setMenu.transform).AddComponent<UISprite>();
+		ui.button_sound = Obj("button_sound", ui.setMenu.transform).AddComponent<UISprite>();
 		ui.reviveMenu = Obj("reviveMenu", r, null, false);
 		ui.reviveMenu.AddComponent<UIReviveBar>();
 		ui.overMenu = Obj("overMenu", r, null, false);
@@ -296,7 +299,8 @@ public static class Scenes
 			go.transform.localPosition = Vector3.zero;
 			go.transform.localRotation = Quaternion.identity;
 		}
-		go._active = active;
+		// The editor leaves what lies under a hidden panel hidden too.
+		go._active = active && (parent == null || parent.gameObject._active);
 		return go;
 	}
 

@@ -374,7 +374,10 @@ namespace UnityEngine
 				return false;
 			try
 			{
-				m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { arg });
+				object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { arg });
+				// A message written as a coroutine (IEnumerator Start) runs as one.
+				if (result is IEnumerator)
+					Run((MonoBehaviour)c, (IEnumerator)result, null);
 			}
 			catch (TargetInvocationException e)
 			{

@@ -1,8 +1,12 @@
 // Runs the game's start program as its own process on typed commands, with its save folder and
 // settings, and gives back what it printed.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml;
 
 public sealed class GameRun : IDisposable
 {
@@ -24,6 +28,8 @@ public sealed class GameRun : IDisposable
 			UseShellExecute = false,
 		};
 		start.Environment["PERSISTENT_DATA_PATH"] = DataPath;
+		// The game's web server and the network probe's host point at a closed port here.
+		start.Environment["WWW_HOSTS"] = "203.0.113.10=127.0.0.1:9,www.baidu.com=127.0.0.1:9";
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(commands.Replace("; ", "\n") + "\n");
@@ -32,6 +38,55 @@ public sealed class GameRun : IDisposable
 			game.WaitForExit();
 			return output;
 		}
+	}
+
+	/// <summary>Writes keys into save.xml as the game stores them; a first run creates the file.</summary>
+	public void Save(params string[] keyValues)
+	{
+		if (!File.Exists(SavePath))
+			Play("wait 1.5");
+		XmlDocument doc = new XmlDocument();
+		doc.Load(SavePath);
+		for (int i = 0; i < keyValues.Length; i += 2)
+		{
+			XmlElement e = doc.DocumentElement[keyValues[i]] ?? (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement(keyValues[i]));
+			e.SetAttribute(keyValues[i], keyValues[i + 1]);
+		}
+		doc.Save(SavePath);
+	}
+
+	public string Saved(string key)
+	{
+		XmlDocument doc = new XmlDocument();
+		doc.Load(SavePath);
+		XmlElement e = doc.DocumentElement[key];
+		return e == null ? null : e.GetAttribute(key);
+	}
+
+	/// <summary>What the first show after the command MARK (the whole line) printed for the object at the path.</summary>
+	public static string Shown(string output, string path, string mark = null)
+	{
+		IEnumerable<string> lines = output.Split('\n');
+		if (mark != null)
+			lines = lines.SkipWhile(l => l != "> " + mark);
+		string line = lines.SkipWhile(l => !l.StartsWith("> show")).Skip(1).TakeWhile(l => !l.StartsWith("> "))
+			.FirstOrDefault(l => l == path || l.StartsWith(path + " "));
+		return line == null ? null : line.Substring(path.Length).Trim();
+	}
+
+	public static int Number(string output, string path, string mark = null)
+	{
+		return int.Parse(Regex.Match(Shown(output, path, mark), "number=(\\d+)").Groups[1].Value);
+	}
+
+	public static double Radius(string output, string path, string mark = null)
+	{
+		return double.Parse(Regex.Match(Shown(output, path, mark), "radius=([\\d.]+)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public static double Height(string output, string path, string mark = null)
+	{
+		return double.Parse(Regex.Match(Shown(output, path, mark), "at=\\([-\\d.]+,([-\\d.]+),").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	public void Dispose()

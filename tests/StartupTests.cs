@@ -13,6 +13,22 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void LoginLoadsArtSceneWithMainMenuAndMusicButtonsFromThePhone()
+	{
+		using (GameRun run = new GameRun())
+		{
+			string output = run.Play("wait 0.5; show Login; wait 0.55; show Login; wait 1; show; click UIRoot MainMenu_SetCallback; show UIRoot/setMenu");
+			Assert.Null(GameRun.Shown(output, "Login/loadMenu", "wait 0.5"));
+			Assert.Contains("fill=", GameRun.Shown(output, "Login/loadMenu/pregress", "wait 0.55"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/mainMenu", "wait 1"));
+			Assert.Null(GameRun.Shown(output, "Login", "wait 1"));
+			Assert.Equal("sprite=music_off", GameRun.Shown(output, "UIRoot/setMenu/button_music", "show UIRoot/setMenu"));
+			Assert.Equal("sprite=sound_off", GameRun.Shown(output, "UIRoot/setMenu/button_sound", "show UIRoot/setMenu"));
+			Assert.Equal("True", run.Saved("music"));
+		}
+	}
+
+	[Fact]
 	public void SaveIsCreatedWithDefaultsThenReadBackAndReplacedWhenBroken()
 	{
 		using (GameRun run = new GameRun())
