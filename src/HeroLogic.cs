@@ -1028,7 +1028,7 @@ public class HeroLogic : MonoBehaviour
             myGlobal.mission.Task002_1();
         }
 
-        switch ( Global.data.DataReadInt( "fewDay" , 1 ) ) {
+        switch ( Global.data.DataReadInt( "challengeDay" , 1 ) ) {
             case 1:
                 temp = Global.data.DataReadInt( "gold" , 0 );
                 temp += 300;

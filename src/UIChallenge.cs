@@ -284,6 +284,8 @@ public class UIChallenge : MonoBehaviour {
 		Global.data.DataWrite("challengeday",_lastDay);
 		Global.data.DataWrite("challengeDay",_fewDay);
 		tempFewDay = _fewDay;
+		Global.data.DataWrite("today", false);
+		tempTodayChallenge = false;
 		//updateFont
 		Global.data.DataWrite("fontNum", 1);
 		tempRan = UnityEngine.Random.Range(0,5);

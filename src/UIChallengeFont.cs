@@ -138,9 +138,10 @@ public class UIChallengeFont : MonoBehaviour {
 				font05.enabled = false;
 			}
 			break;
-		// Sets 3 and 4 use all five slots, so the fifth slot keeps a sprite and one more step is
+		// Sets 3 and 4 use all five slots, so the fifth slot is switched on and one more step is
 		// needed before everything is lit.
 		case 3:
+			font05.enabled = true;
 			if(Global.data.DataReadInt("fontNum",1) == 1){
 				font01.spriteName = "tian_dark";
 				font02.spriteName = "tian_dark";
@@ -181,6 +182,7 @@ public class UIChallengeFont : MonoBehaviour {
 			break;
 		// Same five-slot rule as set 3, with a different pair in the first two slots.
 		case 4:
+			font05.enabled = true;
 			if(Global.data.DataReadInt("fontNum",1) == 1){
 				font01.spriteName = "san_dark";
 				font02.spriteName = "guo_dark";

@@ -39,7 +39,8 @@ public static class Scenes
 		global.mission = manager.AddComponent<MissionSystem>();
 
 		Obj("NewBehaviourScript", null).AddComponent<NewBehaviourScript>();
-		Obj("LogicMenu", null).AddComponent<LogicMenu>();
+		LogicMenu logic = Obj("LogicMenu", null).AddComponent<LogicMenu>();
+		logic.logicMenu = Obj("logicMenu", logic.transform, null, false);
 		Audio<AudioBackground>("AudioBackground");
 		Audio<AudioAction>("AudioAction");
 		Audio<AudioReward>("AudioReward");
@@ -127,7 +128,7 @@ public static class Scenes
 		ui.quitMenu = Obj("quitMenu", r, null, false);
 		ui.quitMenu.AddComponent<QuitMenu>();
 		ui.listMenu = Obj("listMenu", r, null, false);
-		ui.listMenu.AddComponent<ListMenu>();
+		ui.listMenu.AddComponent<ListMenu>().gameMenu = ui.gameMenu;
 		ui.showRole = Obj("showRole", r, null, false);
 		ui.showRole.AddComponent<ShowRole>();
 		ui.luckyDrawMenu = Obj("luckyDrawMenu", r, null, false);
@@ -209,14 +210,12 @@ public static class Scenes
 
 		Obj("CoinMesh", null, "tag_coinMesh").AddComponent<GoldCoinMesh>();
 
-		GameObject coin = Obj("coin", null);
+		GameObject coin = Prefab("coin", null);
 		coin.AddComponent<MeshFilter>();
 		coin.AddComponent<GoldCoin>();
-		GameObject soldier = Obj("soldier", null, "tag_soldier");
+		GameObject soldier = Prefab("soldier", "tag_soldier");
 		soldier.AddComponent<Soldier>().ltv_action = Obj("ltv_action", soldier.transform).transform;
 		soldier.GetComponent<Soldier>().ltv_action.gameObject.AddComponent<Animation>();
-		Prefab(coin);
-		Prefab(soldier);
 
 		GameObject mapRoot = Obj("Map", null, "tag_Map");
 		MapManager map = mapRoot.AddComponent<MapManager>();
@@ -224,25 +223,30 @@ public static class Scenes
 		map.teachMap = Obj("teachMap", m, null, false);
 		map.teachLevel = Level(m, "teachLevel", coin);
 		map.maps = new List<GameObject> { Obj("map1", m, null, false), Obj("map2", m, null, false), Obj("map3", m, null, false) };
-		map.level0 = new List<GameObject> { Level(m, "level0", coin, soldier, true) };
-		map.level1 = new List<GameObject> { Level(m, "level1a", coin), Level(m, "level1b", coin) };
-		map.level2 = new List<GameObject> { Level(m, "level2a", coin, soldier, true), Level(m, "level2b", coin, soldier, true) };
+		map.level0 = new List<GameObject> { Level(m, "level0a", coin, soldier), Level(m, "level0b", coin, soldier) };
+		map.level1 = new List<GameObject> { Level(m, "level1a", coin, soldier), Level(m, "level1b", coin, soldier) };
+		map.level2 = new List<GameObject> { Level(m, "level2a", coin, soldier), Level(m, "level2b", coin, soldier) };
 		map.goldCoinMap = new[] { Level(m, "goldCoinMap", coin) };
 		map.testLevel = new[] { Obj("testLevel0", m, null, false), Obj("testLevel1", m, null, false), Obj("testLevel2", m, null, false) };
 	}
 
-	/// <summary>A level piece: a row of coins a few degrees ahead on the middle lane, and on the fuller pieces
-	/// a soldier spawner, a skill pickup, the daily character spot and a car, further on.</summary>
-	static GameObject Level(Transform map, string name, GameObject coin, GameObject soldier = null, bool full = false)
+	/// <summary>The daily characters, the wing and the box that PropShow places, one prefab each.</summary>
+	static readonly string[] propPrefabs = { "font_pao", "font_ku", "font_san", "font_guo", "font_le", "font_tian", "font_ai", "drillPrefab", "boxPrefab" };
+
+	/// <summary>A level piece: a row of coins a few degrees ahead on the middle lane, and on the track's own
+	/// pieces a soldier spawner, a skill pickup, the daily character spot and a car, further on.</summary>
+	static GameObject Level(Transform map, string name, GameObject coin, GameObject soldier = null)
 	{
 		GameObject level = Obj(name, map, null, false);
 		for (int i = 0; i < 5; i++)
 			Spot(level, "coins" + i, 3f + i, 0f).AddComponent<InitGoldCoin>().coinPrefab = coin;
-		if (!full)
+		if (soldier == null)
 			return level;
 		Spot(level, "soldiers", 15f, 0f).AddComponent<InitSoldier>().ggv_soldierPerfab = soldier;
 		Spot(level, "skill", 20f, 0f).AddComponent<SkillShow>();
-		Spot(level, "prop", 25f, 0f).AddComponent<PropShow>();
+		PropShow prop = Spot(level, "prop", 25f, 0f).AddComponent<PropShow>();
+		foreach (string prefab in propPrefabs)
+			typeof(PropShow).GetField(prefab).SetValue(prop, Prefab(prefab, prefab.StartsWith("font") ? "tag_Font" : prefab == "drillPrefab" ? "tag_drill" : "tag_box"));
 		GameObject car = Spot(level, "car", 30f, 3f);
 		CarMove move = car.AddComponent<CarMove>();
 		GameObject trigger = Obj("carTrigger", car.transform);
@@ -304,10 +308,13 @@ public static class Scenes
 		return go;
 	}
 
-	/// <summary>Keeps the object out of the scene as a prefab, once its own fields are filled.</summary>
-	static void Prefab(GameObject go)
+	/// <summary>A prefab: kept out of the scene, once its own fields are filled, for Instantiate to copy in.</summary>
+	static GameObject Prefab(string name, string tag)
 	{
+		GameObject go = Obj(name, null, tag);
+		go.AddComponent<Collider>();
 		prefabs.Add(go);
+		return go;
 	}
 
 	/// <summary>The array lengths the scripts index up to.</summary>
@@ -355,12 +362,24 @@ public static class Scenes
 		return go.components.Concat(go.transform.children.SelectMany(t => AllComponents(t.gameObject)));
 	}
 
+	/// <summary>The panels that hold their script's widgets, where the script itself sits outside.</summary>
+	static readonly Dictionary<Type, string> panels = new Dictionary<Type, string> { { typeof(LogicMenu), "logicMenu" } };
+
+	/// <summary>The popups a menu's script shows itself: they sit beside the menu, so that opening it leaves them hidden.</summary>
+	static readonly HashSet<string> beside = new HashSet<string> { "UISettlement.task", "UISettlement.challengeOver", "UISettlement.challengeFail",
+		"ListMenu.lackMenu", "UIChallenge.challengNo" };
+
 	static object Placeholder(Type type, string name, Component owner)
 	{
+		string panel;
+		Transform parent = panels.TryGetValue(owner.GetType(), out panel) && name != panel
+			? ((GameObject)owner.GetType().GetField(panel).GetValue(owner)).transform : owner.transform;
+		if (beside.Contains(owner.GetType().Name + "." + name))
+			parent = parent.parent;
 		if (type == typeof(GameObject))
-			return Obj(name, owner.transform, null, false);
+			return Obj(name, parent, null, false);
 		if (type == typeof(Transform))
-			return Obj(name, owner.transform).transform;
+			return Obj(name, parent).transform;
 		if (type == typeof(AudioClip) || type == typeof(Mesh) || type == typeof(Texture))
 		{
 			UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(type);
@@ -376,6 +395,6 @@ public static class Scenes
 			Component[] found = Engine.components.Where(type.IsInstanceOfType).ToArray();
 			return found.Length == 1 ? found[0] : null;
 		}
-		return Obj(name, owner.transform).AddComponent(type);
+		return Obj(name, parent).AddComponent(type);
 	}
 }

@@ -19,7 +19,9 @@ public sealed class GameRun : IDisposable
 
 	public string SavePath { get { return Path.Combine(DataPath, "save.xml"); } }
 
-	public string Play(string commands)
+	/// <summary>Plays the commands; the game's server and network probe point at the server stand-in's port,
+	/// or at a closed port when there is none.</summary>
+	public string Play(string commands, ServerRun server = null)
 	{
 		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Game.dll"))
 		{
@@ -28,8 +30,8 @@ public sealed class GameRun : IDisposable
 			UseShellExecute = false,
 		};
 		start.Environment["PERSISTENT_DATA_PATH"] = DataPath;
-		// The game's web server and the network probe's host point at a closed port here.
-		start.Environment["WWW_HOSTS"] = "203.0.113.10=127.0.0.1:9,www.baidu.com=127.0.0.1:9";
+		int port = server == null ? 9 : server.Port;
+		start.Environment["WWW_HOSTS"] = string.Format("203.0.113.10=127.0.0.1:{0},www.baidu.com=127.0.0.1:{0}", port);
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(commands.Replace("; ", "\n") + "\n");

@@ -1,0 +1,134 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class OnlineTests
+{
+	const string Start = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback; click UIRoot JoinMenu_startCallback; wait 1; "
+		+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start";
+
+	[Fact]
+	public void DailyLoginRewardOpensOncePerDayAndAddsTheDaysWings()
+	{
+		using (GameRun run = new GameRun())
+		{
+			using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+			{
+				string output = run.Play("wait 2; show LogicMenu; click LogicMenu LingQu; show", server);
+				Assert.Equal("sprite=ico_drill", GameRun.Shown(output, "LogicMenu/logicMenu/day06Reward"));
+				Assert.Equal("number=50", GameRun.Shown(output, "LogicMenu/logicMenu/day06Num"));
+				Assert.Equal("5", run.Saved("wing"));
+				Assert.Null(GameRun.Shown(output, "LogicMenu/logicMenu", "click LogicMenu LingQu"));
+				Assert.Equal("18", run.Saved("day"));
+				Assert.Equal("1", run.Saved("fewDay"));
+
+				Assert.Null(GameRun.Shown(run.Play("wait 2; show LogicMenu", server), "LogicMenu/logicMenu"));
+				Assert.Equal("5", run.Saved("wing"));
+			}
+			using (ServerRun server = new ServerRun("2026-12-19 10:00:00"))
+			{
+				string output = run.Play("wait 2; show LogicMenu; click LogicMenu LingQu", server);
+				Assert.Equal("sprite=ico_tick", GameRun.Shown(output, "LogicMenu/logicMenu/ticks0"));
+				Assert.Equal("sprite=bg_prize00_bright", GameRun.Shown(output, "LogicMenu/logicMenu/dayBgs1"));
+				Assert.Equal("15", run.Saved("wing"));
+				Assert.Equal("2", run.Saved("fewDay"));
+			}
+			string offline = run.Play("wait 2; show LogicMenu");
+			Assert.Null(GameRun.Shown(offline, "LogicMenu/logicMenu"));
+			Assert.DoesNotContain("Exception", offline);
+		}
+	}
+
+	[Fact]
+	public void ChallengePanelShowsTheStreakAndANewDayMovesItOnlyAfterADoneDay()
+	{
+		using (GameRun run = new GameRun())
+		{
+			const string Open = "wait 2; click UIRoot MainMenu_challengeCallback; wait 1.1; show UIRoot";
+			using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+			{
+				string output = run.Play(Open, server);
+				Assert.Equal("1", run.Saved("challengeDay"));
+				Assert.Equal("sprite=ico_gold", GameRun.Shown(output, "UIRoot/challengeMenu/RewardIco"));
+				Assert.Equal("number=1500", GameRun.Shown(output, "UIRoot/challengeMenu/day06Num"));
+				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/OverFont"));
+				Assert.Equal("number=5", GameRun.Shown(output, "UIRoot/challengeMenu/hour"));
+				Assert.Null(GameRun.Shown(output, "UIRoot/challengNo"));
+				Assert.Matches("sprite=\\w+_dark", GameRun.Shown(output, "UIRoot/challengeMenu/font01"));
+			}
+			run.Save("today", "True", "fontNum", "5");
+			using (ServerRun server = new ServerRun("2026-12-19 10:00:00"))
+			{
+				string output = run.Play(Open, server);
+				Assert.Equal("2", run.Saved("challengeDay"));
+				Assert.Equal("1", run.Saved("fontNum"));
+				Assert.Equal("False", run.Saved("today"));
+				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/OverFont"));
+				Assert.Equal("sprite=ico_tick", GameRun.Shown(output, "UIRoot/challengeMenu/ticks0"));
+				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/ticks1"));
+				Assert.Equal("sprite=bg_prize00_bright", GameRun.Shown(output, "UIRoot/challengeMenu/dayBgs1"));
+			}
+			using (ServerRun server = new ServerRun("2026-12-20 10:00:00"))
+				run.Play(Open, server);
+			Assert.Equal("1", run.Saved("challengeDay"));
+			Assert.NotNull(GameRun.Shown(run.Play(Open), "UIRoot/challengNo"));
+		}
+	}
+
+	[Fact]
+	public void DailyCharacterOnTheTrackCompletesTheWordAndPaysTheStreakDaysGold()
+	{
+		using (GameRun run = new GameRun())
+		using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+		{
+			run.Save("teach", "True", "font", "0", "fontNum", "4", "challengeDay", "2");
+			string output = run.Play(Start + "; trigger tag_map01; wait 0.1; show Map", server);
+			Match character = Regex.Match(output, "(Map/level1\\w/prop/(font_guo\\(Clone\\)))");
+			Assert.True(character.Success, output);
+			output = run.Play(Start + "; trigger tag_map01; wait 0.1; trigger " + character.Groups[2].Value + "; wait 0.5; show UIRoot/promptMenu", server);
+			Assert.Equal("5", run.Saved("fontNum"));
+			Assert.Equal("True", run.Saved("today"));
+			Assert.Equal("450", run.Saved("gold"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/promptMenu/FontShow"));
+		}
+	}
+
+	[Fact]
+	public void LeaderboardUploadsTheScoreAndGivesAFirstPlayerItsUdid()
+	{
+		using (GameRun run = new GameRun())
+		using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+		{
+			run.Save("userScore", "2000");
+			string output = run.Play("wait 2; open UIRoot/listMenu; wait 0.2; show UIRoot/listMenu", server);
+			Assert.Equal("3examplestudio", run.Saved("udid"));
+			Assert.Equal("label=\"玩家rival01\"", GameRun.Shown(output, "UIRoot/listMenu/levelName0"));
+			Assert.Equal("number=2000", GameRun.Shown(output, "UIRoot/listMenu/levelScore1"));
+			Assert.Equal("sprite=mesageBar_me", GameRun.Shown(output, "UIRoot/listMenu/levelBg1"));
+			Assert.Equal("number=3", GameRun.Shown(output, "UIRoot/listMenu/levelRanking2"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/listMenu/challengeButton0"));
+			Assert.Null(GameRun.Shown(output, "UIRoot/listMenu/challengeButton1"));
+		}
+	}
+
+	[Fact]
+	public void ChallengingAPlayerNeedsAWingAndABeatenScorePaysThree()
+	{
+		using (GameRun run = new GameRun())
+		using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+		{
+			run.Save("teach", "True", "year", "2026", "month", "12", "day", "18", "wing", "0", "times", "40");
+			string output = run.Play("wait 2; open UIRoot/listMenu; wait 0.2; click UIRoot/listMenu Challenge02Callback; show UIRoot", server);
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/lackMenu"));
+			Assert.Null(GameRun.Shown(output, "UIRoot/gameMenu"));
+
+			run.Save("wing", "1");
+			output = run.Play("wait 2; open UIRoot/listMenu; wait 0.2; click UIRoot/listMenu Challenge03Callback; wait 1; show UIRoot/gameMenu; wait 1; "
+				+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start; wait 6; trigger fence_01; wait 4.5; click UIRoot ReviveMenu_backgroundCallback; wait 1; show UIRoot", server);
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/gameMenu", "show UIRoot/gameMenu"));
+			Assert.Equal("rival03", run.Saved("challengeUser"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/challengeOver", "show UIRoot"));
+			Assert.Null(GameRun.Shown(output, "UIRoot/challengeFail", "show UIRoot"));
+			Assert.Equal("3", run.Saved("wing"));
+		}
+	}
+}
