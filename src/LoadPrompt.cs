@@ -51,7 +51,7 @@ public class LoadPrompt : MonoBehaviour {
 			promptSprite.spriteName = "3";
 			break;
 		case 3:
-			promptSprite.spriteName = "5";
+			promptSprite.spriteName = "4";
 			break;
 		case 4:
 			promptSprite.spriteName = "5";

@@ -385,14 +385,6 @@ public class UIManager : MonoBehaviour
 			}
 		}
 
-		if(Global.data.DataReadInt("taskLevel",1) == 6)
-		{
-			if(!Global.data.DataReadBool("task01",false))
-			{
-				myGlobal.mission.Task006_1();
-			}
-		}
-
 		if(Global.DoubleDoubleKill == true)
 		{
 			soldierBar.fillAmount += 0.08f;
@@ -411,6 +403,13 @@ public class UIManager : MonoBehaviour
 				if(!Global.data.DataReadBool("task03",false))
 				{
 					myGlobal.mission.Task002_3();
+				}
+			}
+			if(Global.data.DataReadInt("taskLevel",1) == 6)
+			{
+				if(!Global.data.DataReadBool("task01",false))
+				{
+					myGlobal.mission.Task006_1();
 				}
 			}
 		}

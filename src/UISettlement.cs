@@ -101,15 +101,15 @@ public class UISettlement : MonoBehaviour {
 		gsv_level.Refresh(tempLevel);	
 		
 		int finalScore = (int)(Global.data_score * (1 + tempLevel/100.0f));
-		// userScore always gets the boosted score, BestScore only when it is beaten, and the label
+		// userScore always gets the boosted score, topScore only when it is beaten, and the label
 		// shows the stored best either way.
 		Global.data.DataWrite("userScore",finalScore);	
-		int best = Global.data.DataReadInt("BestScore",0);
+		int best = Global.data.DataReadInt("topScore",0);
 		if(finalScore > best){
-			Global.data.DataWrite("BestScore",finalScore);
+			Global.data.DataWrite("topScore",finalScore);
 		}
 		
-		bestScore.Refresh(Global.data.DataReadInt("BestScore",0));
+		bestScore.Refresh(Global.data.DataReadInt("topScore",0));
 		
 		//挑战任务结算,Chllenge task count
 		if(!Global.data.DataReadBool("isChallenge",false)){
@@ -135,44 +135,44 @@ public class UISettlement : MonoBehaviour {
 		// method.
 		if(Global.data.DataReadInt("taskLevel",1) == 1 && !Global.data.DataReadBool("task03",false)){
 			tempScore = Global.data.DataReadInt("score",0);
-			tempScore += Global.data_score * (tempLevel/100);
+			tempScore += (int)(Global.data_score * (tempLevel/100.0f));
 			Global.data.DataWrite("score",tempScore);
 			myGlobal.mission.Task001_3();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 3 && !Global.data.DataReadBool("task02",false)){
-			Global.data_score *= (1 + tempLevel/100);
+			Global.data_score = (int)(Global.data_score * (1 + tempLevel/100.0f));
 			myGlobal.mission.Task003_2();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 5 && !Global.data.DataReadBool("task01",false)){
 			tempScore = Global.data.DataReadInt("score",0);
-			tempScore += Global.data_score * (tempLevel/100);
+			tempScore += (int)(Global.data_score * (tempLevel/100.0f));
 			Global.data.DataWrite("score",tempScore);
 			myGlobal.mission.Task005_1();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 7 && !Global.data.DataReadBool("task03",false)){
 			tempScore = Global.data.DataReadInt("score",0);
-			tempScore += Global.data_score * (tempLevel/100);
+			tempScore += (int)(Global.data_score * (tempLevel/100.0f));
 			Global.data.DataWrite("score",tempScore);
 			myGlobal.mission.Task007_3();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 8 && !Global.data.DataReadBool("task01",false)){
-			Global.data_score *= (1 + tempLevel/100);
+			Global.data_score = (int)(Global.data_score * (1 + tempLevel/100.0f));
 			myGlobal.mission.Task008_1();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 9 && !Global.data.DataReadBool("task02",false)){
 			tempScore = Global.data.DataReadInt("score",0);
-			tempScore += Global.data_score * (tempLevel/100);
+			tempScore += (int)(Global.data_score * (tempLevel/100.0f));
 			Global.data.DataWrite("score",tempScore);
 			myGlobal.mission.Task009_2();
 		}
 		
 		if(Global.data.DataReadInt("taskLevel",1) == 10 && !Global.data.DataReadBool("task01",false)){
-			Global.data_score *= (1 + tempLevel/100);
+			Global.data_score = (int)(Global.data_score * (1 + tempLevel/100.0f));
 			myGlobal.mission.Task010_1();
 		}
 	}

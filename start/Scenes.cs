@@ -91,6 +91,9 @@ public static class Scenes
 		ui.propMenu.AddComponent<PropMenu>().generalMenu = ui.generalMenu01.transform;
 		ui.propMenu.GetComponent<PropMenu>().speed = 1920f;
 		ui.propMenu.AddComponent<ShopMenuTask>();
+		ui.task1Price = Child<NumberSprite>(ui.propMenu, "task1Price");
+		ui.task2Price = Child<NumberSprite>(ui.propMenu, "task2Price");
+		ui.task3Price = Child<NumberSprite>(ui.propMenu, "task3Price");
 		GameObject drag = Obj("drag", ui.propMenu.transform);
 		drag.AddComponent<UIDraggablePanel>();
 		Child<UIPropTable>(drag, "table");
@@ -131,6 +134,7 @@ public static class Scenes
 		ui.listMenu.AddComponent<ListMenu>().gameMenu = ui.gameMenu;
 		ui.showRole = Obj("showRole", r, null, false);
 		ui.showRole.AddComponent<ShowRole>();
+		ui.generalMenu01.GetComponent<UIRoleDisplay>().generalShow = ui.showRole;
 		ui.luckyDrawMenu = Obj("luckyDrawMenu", r, null, false);
 		ui.boxMenu = ui.luckyDrawMenu.AddComponent<UIBoxMenu>();
 		ui.aboutGUI = Obj("aboutGUI", r, null, false);
