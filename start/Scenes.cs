@@ -121,6 +121,8 @@ public static class Scenes
 		ui.setMenu = Obj("setMenu", r, null, false);
 		ui.button_music = Obj("button_music", ui.setMenu.transform).AddComponent<UISprite>();
 		ui.button_sound = Obj("button_sound", ui.setMenu.transform).AddComponent<UISprite>();
+		ui.countDown = Obj("countDown", r, null, false);
+		ui.countDown.AddComponent<UICountDown>();
 		ui.reviveMenu = Obj("reviveMenu", r, null, false);
 		ui.reviveMenu.AddComponent<UIReviveBar>();
 		ui.overMenu = Obj("overMenu", r, null, false);
@@ -237,8 +239,12 @@ public static class Scenes
 	/// <summary>The daily characters, the wing and the box that PropShow places, one prefab each.</summary>
 	static readonly string[] propPrefabs = { "font_pao", "font_ku", "font_san", "font_guo", "font_le", "font_tian", "font_ai", "drillPrefab", "boxPrefab" };
 
+	/// <summary>The skill pickups that SkillShow places, with the tags the hero knows them by.</summary>
+	static readonly string[] skillPrefabs = { "superBig", "superSmall", "superSuction", "superJump", "superFly" };
+
 	/// <summary>A level piece: a row of coins a few degrees ahead on the middle lane, and on the track's own
-	/// pieces a soldier spawner, a skill pickup, the daily character spot and a car, further on.</summary>
+	/// pieces a soldier spawner, a skill pickup, the daily character spot and a car that drives at the hero once it
+	/// passes the car's trigger, further on.</summary>
 	static GameObject Level(Transform map, string name, GameObject coin, GameObject soldier = null)
 	{
 		GameObject level = Obj(name, map, null, false);
@@ -247,12 +253,17 @@ public static class Scenes
 		if (soldier == null)
 			return level;
 		Spot(level, "soldiers", 15f, 0f).AddComponent<InitSoldier>().ggv_soldierPerfab = soldier;
-		Spot(level, "skill", 20f, 0f).AddComponent<SkillShow>();
+		SkillShow skill = Spot(level, "skill", 20f, 0f).AddComponent<SkillShow>();
+		foreach (string prefab in skillPrefabs)
+			typeof(SkillShow).GetField(prefab).SetValue(skill, Prefab(prefab, "tag_" + (prefab == "superSuction" ? "superCoin" : prefab)));
 		PropShow prop = Spot(level, "prop", 25f, 0f).AddComponent<PropShow>();
 		foreach (string prefab in propPrefabs)
 			typeof(PropShow).GetField(prefab).SetValue(prop, Prefab(prefab, prefab.StartsWith("font") ? "tag_Font" : prefab == "drillPrefab" ? "tag_drill" : "tag_box"));
 		GameObject car = Spot(level, "car", 30f, 3f);
 		CarMove move = car.AddComponent<CarMove>();
+		move.heroPoint = Spot(level, "heroPoint", 20f, 3f).transform;
+		move.targetPoint = Spot(level, "targetPoint", 27f, 3f).transform;
+		move.carPoint = car.transform;
 		GameObject trigger = Obj("carTrigger", car.transform);
 		trigger.AddComponent<MeshFilter>();
 		trigger.AddComponent<CarTrigger>().car = move;

@@ -323,6 +323,8 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.Step * _timeScale; } }
 
 		public static int frameCount { get { return Engine.frame; } }
+
+		public static float realtimeSinceStartup { get { return Engine.realtime; } }
 	}
 
 	/// <summary>

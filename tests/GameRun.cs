@@ -12,6 +12,13 @@ public sealed class GameRun : IDisposable
 {
 	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
+	/// <summary>The way into a run: the main menu's join button, the shop, its start button, and the prelude's three triggers.</summary>
+	public const string StartRun = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback; wait 1; click UIRoot JoinMenu_startCallback; wait 1; "
+		+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start";
+
+	/// <summary>A crash into a fence, the revive panel, and its background button once it answers (2 s after the panel).</summary>
+	public const string Die = "trigger fence_01; wait 4.5; click UIRoot ReviveMenu_backgroundCallback; wait 0.5";
+
 	public GameRun()
 	{
 		Directory.CreateDirectory(DataPath);

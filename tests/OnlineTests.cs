@@ -3,9 +3,6 @@ using Xunit;
 
 public class OnlineTests
 {
-	const string Start = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback; click UIRoot JoinMenu_startCallback; wait 1; "
-		+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start";
-
 	[Fact]
 	public void DailyLoginRewardOpensOncePerDayAndAddsTheDaysWings()
 	{
@@ -81,10 +78,10 @@ public class OnlineTests
 		using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
 		{
 			run.Save("teach", "True", "font", "0", "fontNum", "4", "challengeDay", "2");
-			string output = run.Play(Start + "; trigger tag_map01; wait 0.1; show Map", server);
+			string output = run.Play(GameRun.StartRun + "; trigger tag_map01; wait 0.1; show Map", server);
 			Match character = Regex.Match(output, "(Map/level1\\w/prop/(font_guo\\(Clone\\)))");
 			Assert.True(character.Success, output);
-			output = run.Play(Start + "; trigger tag_map01; wait 0.1; trigger " + character.Groups[2].Value + "; wait 0.5; show UIRoot/promptMenu", server);
+			output = run.Play(GameRun.StartRun + "; trigger tag_map01; wait 0.1; trigger " + character.Groups[2].Value + "; wait 0.5; show UIRoot/promptMenu", server);
 			Assert.Equal("5", run.Saved("fontNum"));
 			Assert.Equal("True", run.Saved("today"));
 			Assert.Equal("450", run.Saved("gold"));

@@ -3,17 +3,13 @@ using Xunit;
 
 public class RunTests
 {
-	// The way into a run: the main menu's join button, the shop, its start button, and the prelude's three triggers.
-	const string Start = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback; click UIRoot JoinMenu_startCallback; wait 1; "
-		+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start";
-
 	[Fact]
 	public void PreludeHidesTheMeatAndGivesControlWithTheBoughtItemButtonsThreeSecondsAfterStart()
 	{
 		using (GameRun run = new GameRun())
 		{
 			run.Save("score3", "1");
-			string output = run.Play(Start + "; show Prelude; key D; wait 0.5; show Player/role/figure; wait 2.6; show UIRoot/gameMenu_skill02; "
+			string output = run.Play(GameRun.StartRun + "; show Prelude; key D; wait 0.5; show Player/role/figure; wait 2.6; show UIRoot/gameMenu_skill02; "
 				+ "key D; wait 0.5; show UIRoot/gameMenu; wait 5; show UIRoot");
 			Assert.Equal("at=(0.0,0.0,0.0) radius=0.0", GameRun.Shown(output, "Prelude", "show Prelude"));
 			Assert.Null(GameRun.Shown(output, "Prelude/meat", "show Prelude"));
@@ -31,7 +27,7 @@ public class RunTests
 		using (GameRun run = new GameRun())
 		{
 			run.Save("times", "3", "topScore", "777");
-			string output = run.Play(Start + "; wait 6; show UIRoot/gameMenu; show Map");
+			string output = run.Play(GameRun.StartRun + "; wait 6; show UIRoot/gameMenu; show Map");
 			int score = GameRun.Number(output, "UIRoot/gameMenu/score/gsv_num");
 			Assert.True(score > 500, "score " + score);
 			Assert.Equal(0, score % 3);
@@ -47,7 +43,7 @@ public class RunTests
 	{
 		using (GameRun run = new GameRun())
 		{
-			string output = run.Play(Start + "; wait 3.5; key D; wait 0.5; show Player/role/figure; key A; key A; wait 0.51; show Player/role/figure; "
+			string output = run.Play(GameRun.StartRun + "; wait 3.5; key D; wait 0.5; show Player/role/figure; key A; key A; wait 0.51; show Player/role/figure; "
 				+ "swipe right; wait 0.52; show Player/role/figure; key W; wait 0.2; show Player/role/figure; wait 2.1; show Player/role/figure; "
 				+ "key S; trigger dor_s_01; wait 2.5; show UIRoot; trigger dor_s_01; wait 2.6; show UIRoot");
 			Assert.Equal(103.0, GameRun.Radius(output, "Player/role/figure", "wait 0.5"), 1);
@@ -65,7 +61,7 @@ public class RunTests
 	{
 		using (GameRun run = new GameRun())
 		{
-			string output = run.Play(Start + "; wait 4; show UIRoot/gameMenu; show Map/teachLevel/coins0");
+			string output = run.Play(GameRun.StartRun + "; wait 4; show UIRoot/gameMenu; show Map/teachLevel/coins0");
 			Assert.True(GameRun.Number(output, "UIRoot/gameMenu/coin/gsv_num") >= 1);
 			Assert.Null(GameRun.Shown(output, "Map/teachLevel/coins0/coin(Clone)", "show Map/teachLevel/coins0"));
 		}

@@ -4,10 +4,6 @@ public class ShopTests
 {
 	const string Shop = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback";
 
-	const string Run = Shop + "; click UIRoot JoinMenu_startCallback; wait 1; trigger tag_meat; trigger tag_bossFocus; trigger tag_start";
-
-	// A crash into a fence, the revive panel, and its background button once it answers (2 s after the panel).
-	const string Die = "trigger fence_01; wait 4.5; click UIRoot ReviveMenu_backgroundCallback; wait 0.5";
 
 	[Fact]
 	public void BuyingATaskWithGoldFinishesItRaisesTheLevelAndItsPrice()
@@ -32,14 +28,14 @@ public class ShopTests
 		using (GameRun run = new GameRun())
 		{
 			run.Save("teach", "True", "gameTime", "1");
-			run.Play(Run + "; wait 1; " + Die);
+			run.Play(GameRun.StartRun + "; wait 1; " + GameRun.Die);
 			Assert.Equal("2", run.Saved("gameTime"));
 
 			run.Save("taskLevel", "6");
 			string hits = "";
 			for (int i = 0; i < 25; i++)
 				hits += "; trigger soldier(Clone)";
-			string output = run.Play(Run + "; trigger tag_map01; wait 0.2; trigger soldier(Clone); save" + hits + "; wait 0.1; show Map");
+			string output = run.Play(GameRun.StartRun + "; trigger tag_map01; wait 0.2; trigger soldier(Clone); save" + hits + "; wait 0.1; show Map");
 			Assert.DoesNotContain("goldTime", output.Substring(output.IndexOf("> save")));
 			Assert.Equal("1", run.Saved("goldTime"));
 			Assert.NotNull(GameRun.Shown(output, "Map/goldCoinMap"));
@@ -52,13 +48,13 @@ public class ShopTests
 		using (GameRun run = new GameRun())
 		{
 			run.Save("teach", "True", "caocaoSkillLevel", "50", "currentRole", "caocao");
-			string output = run.Play(Run + "; wait 5; " + Die + "; show UIRoot/overMenu");
+			string output = run.Play(GameRun.StartRun + "; wait 5; " + GameRun.Die + "; show UIRoot/overMenu");
 			int shown = GameRun.Number(output, "UIRoot/overMenu/gsv_score");
 			Assert.True(shown > 0);
 			Assert.Equal(shown.ToString(), run.Saved("score"));
 			Assert.Equal(shown.ToString(), run.Saved("topScore"));
 			Assert.Equal("number=" + shown, GameRun.Shown(output, "UIRoot/overMenu/bestScore"));
-			Assert.Equal("label=\"" + shown + "\"", GameRun.Shown(run.Play(Run + "; wait 0.5; show UIRoot/gameMenu"), "UIRoot/gameMenu/topScore"));
+			Assert.Equal("label=\"" + shown + "\"", GameRun.Shown(run.Play(GameRun.StartRun + "; wait 0.5; show UIRoot/gameMenu"), "UIRoot/gameMenu/topScore"));
 		}
 	}
 
@@ -153,7 +149,7 @@ public class ShopTests
 			Assert.NotEqual(before.Replace("<gold gold=\"501\" />", ""), System.IO.File.ReadAllText(run.SavePath).Replace("<gold gold=\"1\" />", ""));
 
 			run.Save("gold", "600");
-			output = run.Play(Run + "; wait 1; trigger tag_box; trigger fence_01; wait 4.5; click UIRoot ReviveMenu_backgroundCallback; wait 0.5; show UIRoot");
+			output = run.Play(GameRun.StartRun + "; wait 1; trigger tag_box; " + GameRun.Die + "; show UIRoot");
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/luckyDrawMenu"));
 			Assert.Equal("100", run.Saved("gold"));
 		}
