@@ -124,7 +124,7 @@ public static class Scenes
 		ui.countDown = Obj("countDown", r, null, false);
 		ui.countDown.AddComponent<UICountDown>();
 		ui.reviveMenu = Obj("reviveMenu", r, null, false);
-		ui.reviveMenu.AddComponent<UIReviveBar>();
+		Child<UIReviveBar>(ui.reviveMenu, "bar").timeVal = 0.2f;
 		ui.overMenu = Obj("overMenu", r, null, false);
 		ui.overMenu.AddComponent<UISettlement>();
 		ui.overMenu.AddComponent<StatisticsMenuRoleShow>();

@@ -72,6 +72,28 @@ public class OnlineTests
 	}
 
 	[Fact]
+	public void AFiveCharacterSetDrawnAfterAFourCharacterOneShowsItsFifthCharacter()
+	{
+		using (GameRun run = new GameRun())
+		using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+		{
+			// The panel draws the saved four-character set, then the new day rolls a set at random: retry until it is set 3 or 4.
+			for (int attempt = 0; attempt < 40; attempt++)
+			{
+				run.Save("font", "1", "fontNum", "1", "today", "True", "challengeDay", "1", "challengeYear", "2026", "challengemonth", "12", "challengeday", "17");
+				string output = run.Play("wait 2; click UIRoot MainMenu_challengeCallback; wait 0.5; click UIRoot ChallengeMenu_forkCallback; "
+					+ "click UIRoot MainMenu_challengeCallback; wait 0.5; show UIRoot/challengeMenu", server);
+				if (run.Saved("font") == "3" || run.Saved("font") == "4")
+				{
+					Assert.Equal("sprite=ku_dark", GameRun.Shown(output, "UIRoot/challengeMenu/font05"));
+					return;
+				}
+			}
+			Assert.Fail("no five-character set in 40 new days");
+		}
+	}
+
+	[Fact]
 	public void DailyCharacterOnTheTrackCompletesTheWordAndPaysTheStreakDaysGold()
 	{
 		using (GameRun run = new GameRun())

@@ -93,13 +93,17 @@ public class RunEventsTests
 			string output = run.Play(GameRun.StartRun + "; wait 5; trigger fence_01; wait 1; show UIRoot; wait 1.1; show UIRoot/reviveMenu; click UIRoot ReviveMenu_reviveCallback; "
 				+ "wait 2.1; click UIRoot ReviveMenu_backgroundCallback; wait 0.5; show UIRoot/overMenu; click UIRoot OverMenu_continueCallback; wait 0.1; show UIRoot");
 			Assert.Null(GameRun.Shown(output, "UIRoot/reviveMenu", "wait 1"));
-			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/reviveMenu/need_wind", "show UIRoot/reviveMenu"));
+			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/reviveMenu/bar/need_wind", "show UIRoot/reviveMenu"));
 			Assert.Contains("activity.Pay(007)", output);
 			int coins = GameRun.Number(output, "UIRoot/overMenu/gsv_goldCoin", "show UIRoot/overMenu");
 			Assert.True(GameRun.Number(output, "UIRoot/overMenu/gsv_score", "show UIRoot/overMenu") > 0);
 			Assert.Equal((100 + coins).ToString(), run.Saved("gold"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/mainMenu", "click UIRoot OverMenu_continueCallback"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/overMenu", "click UIRoot OverMenu_continueCallback"));
+
+			output = run.Play(GameRun.StartRun + "; wait 4; trigger fence_01; wait 6.9; show UIRoot; wait 0.2; show UIRoot/overMenu");
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/reviveMenu", "wait 6.9"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/overMenu", "wait 0.2"));
 		}
 	}
 
