@@ -64,11 +64,13 @@ public class RunEventsTests
 			for (int i = 0; i < 24; i++)
 				hits += "; trigger soldier(Clone)";
 			string output = run.Play(GameRun.StartRun + "; wait 3.1; trigger soldier(Clone); show UIRoot/gameMenu/soldierBar" + hits
-				+ "; wait 0.1; show Map; untrigger tag_coinOver; wait 0.2; show Map/goldCoinMap; show Map/starMap");
+				+ "; wait 0.1; show Map; show GameBg; untrigger tag_coinOver; wait 0.2; show Map/goldCoinMap; show Map/starMap");
 			Assert.Contains("fill=0.04", GameRun.Shown(output, "UIRoot/gameMenu/soldierBar"));
 			Assert.NotNull(GameRun.Shown(output, "Map/goldCoinMap", "show Map"));
 			Assert.NotNull(GameRun.Shown(output, "Map/bossMap_a", "show Map"));
 			Assert.Null(GameRun.Shown(output, "Map/level0a", "show Map"));
+			Assert.NotNull(GameRun.Shown(output, "GameBg/darkBg", "show GameBg"));
+			Assert.Null(GameRun.Shown(output, "GameBg/brightBg", "show GameBg"));
 			Assert.NotNull(GameRun.Shown(output, "Map/starMap", "show Map/starMap"));
 		}
 	}
