@@ -625,7 +625,7 @@ namespace UnityEngine
 			destroyQueue.Clear();
 		}
 
-		/// <summary>Instantiate: copies the object, its children and components with their public fields.</summary>
+		/// <summary>Instantiate: copies the object, its children and components with their serialized fields.</summary>
 		internal static GameObject Clone(GameObject source)
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -658,7 +658,6 @@ namespace UnityEngine
 				go.transform.parent = parent;
 				go.transform._localPosition = source.transform._localPosition;
 				go.transform._localRotation = source.transform._localRotation;
-				go.transform._localScale = source.transform._localScale;
 			}
 			go.transform._localScale = source.transform._localScale;
 			foreach (Component c in source.components.Skip(1))
@@ -677,7 +676,8 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != null && !engineTypes.Contains(t); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!f.IsPublic && Game(t))
+					// Unity copies what it serializes: public fields and, on its own components, their properties.
+					if (!f.IsPublic && !f.Name.EndsWith("k__BackingField"))
 						continue;
 					object v = f.GetValue(from);
 					Object o = v as Object;
@@ -686,10 +686,5 @@ namespace UnityEngine
 					f.SetValue(to, v);
 				}
 		}
-
-		// Unity copies a script's serialized (public) fields only; the stand-ins' own types keep all of theirs.
-		static bool Game(Type t) { return !StandIns.Contains(t.Name) && t.Namespace == null; }
-
-		static readonly HashSet<string> StandIns = new HashSet<string> { "UISprite", "UILabel", "UIPanel", "UITable", "UITexture", "UIButtonTween", "UIDraggablePanel", "UIWidget", "iTween" };
 	}
 }

@@ -333,8 +333,8 @@ namespace UnityEngine
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args)
 		{
-			string music = Environment.GetEnvironmentVariable("ACTIVITY_MUSIC");
-			return (ReturnType)(object)(music == null || music != "false");
+			// Music is the only question the game asks the phone.
+			return (ReturnType)(object)(Environment.GetEnvironmentVariable("ACTIVITY_MUSIC") != "false");
 		}
 
 		public void Call(string methodName, params object[] args)
