@@ -150,6 +150,9 @@ public static class Program
 			line.Append(" label=\"" + label.text + "\"");
 		if (sprite != null && sprite.enabled)
 			line.Append(" sprite=" + sprite.spriteName + (sprite.fillAmount < 1f ? " fill=" + sprite.fillAmount.ToString("0.00") : ""));
+		AudioSource audio = go.GetComponent<AudioSource>();
+		if (audio != null && audio.playing && audio.clip != null)
+			line.Append(" clip=" + audio.clip.name);
 		if (number != null)
 			line.Append(" number=" + string.Concat(number.digits.Where(d => d.enabled && d.gameObject.active).Select(d => d.spriteName).Reverse()));
 		Console.WriteLine(line);

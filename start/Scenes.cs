@@ -41,14 +41,16 @@ public static class Scenes
 		Obj("NewBehaviourScript", null).AddComponent<NewBehaviourScript>();
 		LogicMenu logic = Obj("LogicMenu", null).AddComponent<LogicMenu>();
 		logic.logicMenu = Obj("logicMenu", logic.transform, null, false);
+		logic.StartCollision = Obj("StartCollision", logic.transform);
 		Audio<AudioBackground>("AudioBackground");
 		Audio<AudioAction>("AudioAction");
 		Audio<AudioReward>("AudioReward");
 		Audio<AudioSkill>("AudioSkill");
 
 		BuildUI();
-		BuildBoss();
-		BuildHero();
+		GameObject player = Obj("Player", null, "Player");
+		BuildBoss(player.transform);
+		BuildHero(player);
 		BuildTrack();
 
 		GameObject camera = Obj("MainCamera", null, "MainCamera");
@@ -76,14 +78,20 @@ public static class Scenes
 		GameObject table = Child<UITableTask>(ui.taskMenu, "table").gameObject;
 		table.AddComponent<UITable>();
 		Label<UITimes>(ui.taskMenu, "times");
-		Child<UIScoreLevel>(ui.taskMenu, "scoreLevel");
 
 		ui.challengeMenu = Obj("challengeMenu", r, null, false);
 		ui.challengeMenu.AddComponent<UIChallenge>();
 		ui.challengeMenu.AddComponent<UIChallengeFont>();
 
 		ui.generalMenu01 = Obj("generalMenu01", r, null, false);
-		ui.generalMenu01.AddComponent<UIRoleDisplay>();
+		UIRoleDisplay display = ui.generalMenu01.AddComponent<UIRoleDisplay>();
+		// Each pending bonus number shows inside its parent, which the page hides when there is none.
+		foreach (string add in new[] { "bigAdd", "smallAdd", "suctionAdd", "jumpAdd", "flyAdd", "coinAdd", "scoreAdd" })
+		{
+			GameObject parent = Obj(add + "Parent", ui.generalMenu01.transform, null, false);
+			typeof(UIRoleDisplay).GetField(add + "Parent").SetValue(display, parent);
+			typeof(UIRoleDisplay).GetField(add).SetValue(display, Child<NumberSprite>(parent, add));
+		}
 		Child<UIGold>(ui.generalMenu01, "gold");
 		Child<UIWing>(ui.generalMenu01, "wing");
 
@@ -96,12 +104,18 @@ public static class Scenes
 		ui.task3Price = Child<NumberSprite>(ui.propMenu, "task3Price");
 		GameObject drag = Obj("drag", ui.propMenu.transform);
 		drag.AddComponent<UIDraggablePanel>();
-		Child<UIPropTable>(drag, "table");
+		UIPropTable propTable = Child<UIPropTable>(drag, "table");
+		// Each row's button tween toggles its row.
+		foreach (string row in new[] { "C", "D", "F", "H", "I", "J", "K" })
+		{
+			GameObject t = Obj("t" + row, propTable.transform, null, false);
+			typeof(UIPropTable).GetField("t" + row).SetValue(propTable, t);
+			UIButtonTween tween = Obj("tween" + row, propTable.transform).AddComponent<UIButtonTween>();
+			tween.tweenTarget = t;
+			typeof(UIPropTable).GetField("tween" + row).SetValue(propTable, tween);
+		}
 		foreach (PropNum.enum_prop kind in Enum.GetValues(typeof(PropNum.enum_prop)))
 			Label<PropNum>(ui.propMenu, kind.ToString()).propName = kind;
-		foreach (SkillBookNum.kind kind in Enum.GetValues(typeof(SkillBookNum.kind)))
-			Child<SkillBookNum>(ui.propMenu, kind.ToString()).myKind = kind;
-		Label<UISkillNUm>(ui.propMenu, "skillNum");
 		Child<UIGold>(ui.propMenu, "gold");
 
 		ui.gemMenu = Obj("gemMenu", r, null, false);
@@ -113,9 +127,14 @@ public static class Scenes
 		Child<UIGameScore>(ui.gameMenu, "score");
 		Child<UIGameCoin>(ui.gameMenu, "coin");
 		Label<UITopScore>(ui.gameMenu, "topScore");
-		Label<UITimes>(ui.gameMenu, "times");
-		ui.skillBar01 = Child<UISkillBar>(ui.gameMenu, "skillBar01");
-		ui.skillBar02 = Child<UISkillBar>(ui.gameMenu, "skillBar02");
+		Child<UIScoreLevel>(ui.gameMenu, "scoreLevel");
+		foreach (SkillBookNum.kind kind in Enum.GetValues(typeof(SkillBookNum.kind)))
+			Child<SkillBookNum>(ui.gameMenu, kind.ToString()).myKind = kind;
+		Label<UISkillNUm>(ui.gameMenu, "skillNum");
+		// The skill bars show only while a skill runs (UIManager.Skill), the prop skill's icon with its bar.
+		ui.skillBar01 = Obj("skillBar01", r, null, false).AddComponent<UISkillBar>();
+		ui.skillBar02 = Obj("skillBar02", r, null, false).AddComponent<UISkillBar>();
+		ui.skillIco = Obj("skillIco", ui.skillBar02.transform).AddComponent<UISprite>();
 		ui.soldierBar = Obj("soldierBar", ui.gameMenu.transform).AddComponent<UISprite>();
 
 		ui.setMenu = Obj("setMenu", r, null, false);
@@ -129,7 +148,11 @@ public static class Scenes
 		ui.overMenu.AddComponent<UISettlement>();
 		ui.overMenu.AddComponent<StatisticsMenuRoleShow>();
 		ui.promptMenu = Obj("promptMenu", r, null, false);
-		ui.promptMenu.AddComponent<UIPrompt>();
+		UIPrompt prompt = ui.promptMenu.AddComponent<UIPrompt>();
+		// The banner slides down from where it starts to a point below it, and back.
+		prompt.upPoint = Obj("promptUp", r).transform;
+		prompt.downPoint = Obj("promptDown", r).transform;
+		prompt.downPoint.localPosition = new Vector3(0f, -0.1f, 0f);
 		ui.quitMenu = Obj("quitMenu", r, null, false);
 		ui.quitMenu.AddComponent<QuitMenu>();
 		ui.listMenu = Obj("listMenu", r, null, false);
@@ -150,30 +173,37 @@ public static class Scenes
 		Child<UIWing>(store, "wing").coffer = true;
 	}
 
-	static void BuildBoss()
+	/// <summary>The boss runs behind the hero, so it sits in the Player and turns with it; its points stand beside it
+	/// there: the lanes, the catch-up's start behind the hero and its end just behind the hero, and a point ahead.</summary>
+	static void BuildBoss(Transform p)
 	{
-		GameObject boss = Obj("Boss", null, "tag_boss");
+		GameObject boss = Obj("Boss", p, "tag_boss");
 		boss.AddComponent<AudioSource>();
 		BossManager manager = boss.AddComponent<BossManager>();
-		manager.myBoss = Obj("myBoss", boss.transform).transform;
+		manager.bossLevelTransform = Obj("bossLevelTransform", boss.transform).transform;
+		manager.myBoss = Obj("myBoss", manager.bossLevelTransform).transform;
 		manager.myBoss.gameObject.AddComponent<Animation>();
 		manager.anmationBoss = Obj("anmationBoss", boss.transform).transform;
 		manager.anmationBoss.gameObject.AddComponent<Animation>();
 		manager.speed_dash = 20f;
 		manager.speed_fail = 10f;
-		foreach (string point in new[] { "pointL", "pointI", "pointR", "pointFont", "pointBack", "pointWin" })
-			Point(boss.transform, point, 0f, Radius - 8f, 0f);
+		manager.pointL = Point(p, "bossPointL", -3f, Radius, 0f);
+		manager.pointI = Point(p, "bossPointI", 0f, Radius, 0f);
+		manager.pointR = Point(p, "bossPointR", 3f, Radius, 0f);
+		manager.pointFont = Point(p, "bossPointFont", 0f, Radius, 0f, -10f);
+		manager.pointBack = Point(p, "bossPointBack", 0f, Radius, 0f, 12f);
+		manager.pointWin = Point(p, "bossPointWin", 0f, Radius, 0f, 2f);
 	}
 
-	static void BuildHero()
+	static void BuildHero(GameObject player)
 	{
-		GameObject player = Obj("Player", null, "Player");
 		HeroAction action = player.AddComponent<HeroAction>();
 		Transform p = player.transform;
 		action.speed_normal = 10f;
 		action.speed_prelude = 3f;
 		action.lateralTime = 0.2f;
-		action.initPoint = Obj("initPoint", p).transform;
+		// The pose the Player is put back to before each run and for the gold-coin level: fixed at the start line.
+		action.initPoint = Obj("initPoint", null).transform;
 		action.roleDefultRotate = Point(p, "roleDefultRotate", 0f, Radius, 0f);
 		action.pointL = Point(p, "pointL", -3f, Radius, 0f);
 		action.pointI = Point(p, "pointI", 0f, Radius, 0f);
@@ -185,8 +215,9 @@ public static class Scenes
 		action.roofHeight = Point(p, "roofHeight", 0f, Radius, 3f);
 		action.flyHeight = Point(p, "flyHeight", 0f, Radius, 6f);
 
-		action.role = Point(p, "role", 0f, Radius, 0f);
-		action.role_up = Obj("role_up", action.role).transform;
+		// role_up carries the height (jumps, flight, slopes), role inside it the lane, and role the figure.
+		action.role_up = Point(p, "role_up", 0f, Radius, 0f);
+		action.role = Point(action.role_up, "role", 0f, Radius, 0f);
 		GameObject figure = Obj("figure", action.role, "figure");
 		action.figure = figure.transform;
 		figure.AddComponent<Collider>();
@@ -226,8 +257,10 @@ public static class Scenes
 		GameObject mapRoot = Obj("Map", null, "tag_Map");
 		MapManager map = mapRoot.AddComponent<MapManager>();
 		Transform m = mapRoot.transform;
-		map.teachMap = Obj("teachMap", m, null, false);
+		// The tutorial pieces are the first ones the track swaps out: the first tag_map01 and tag_level01 pieces.
+		map.teachMap = Obj("teachMap", m, "tag_map01", false);
 		map.teachLevel = Level(m, "teachLevel", coin);
+		map.teachLevel.tag = "tag_level01";
 		map.maps = new List<GameObject> { Obj("map1", m, null, false), Obj("map2", m, null, false), Obj("map3", m, null, false) };
 		map.level0 = new List<GameObject> { Level(m, "level0a", coin, soldier), Level(m, "level0b", coin, soldier) };
 		map.level1 = new List<GameObject> { Level(m, "level1a", coin, soldier), Level(m, "level1b", coin, soldier) };
@@ -279,11 +312,12 @@ public static class Scenes
 		return spot;
 	}
 
-	/// <summary>A point on the hero's start line: lanes run across, toward and away from the origin.</summary>
-	static Transform Point(Transform parent, string name, float across, float radius, float height)
+	/// <summary>A point on the hero's start line, or the given distance behind it: lanes run across, toward and
+	/// away from the origin, and the hero runs toward -x there.</summary>
+	static Transform Point(Transform parent, string name, float across, float radius, float height, float behind = 0f)
 	{
 		Transform t = Obj(name, parent).transform;
-		t.position = new Vector3(0f, height, radius + across);
+		t.position = new Vector3(behind, height, radius + across);
 		t.rotation = Quaternion.Euler(new Vector3(0f, -90f, 0f));
 		return t;
 	}

@@ -28,7 +28,10 @@ public static class NGUITools
 public class UISprite : MonoBehaviour
 {
 	public string spriteName = "";
-	public float fillAmount = 1f;
+	float fill = 1f;
+
+	/// <summary>Kept between 0 and 1, as NGUI does.</summary>
+	public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 
 	public virtual void MakePixelPerfect() { }
 }
@@ -53,12 +56,12 @@ public class UITexture : MonoBehaviour
 	public virtual Texture mainTexture { get; set; }
 }
 
-/// <summary>Plays its tween forward (shows the target) or back (hides it).</summary>
+/// <summary>A toggling tween, as the scene's are: playing it shows its target when hidden and hides it when shown.</summary>
 public class UIButtonTween : MonoBehaviour
 {
 	public GameObject tweenTarget;
 
-	public void Play(bool forward) { NGUITools.SetActive(tweenTarget, forward); }
+	public void Play(bool forward) { NGUITools.SetActive(tweenTarget, !NGUITools.GetActive(tweenTarget)); }
 }
 
 public class UIDraggablePanel : MonoBehaviour

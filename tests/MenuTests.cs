@@ -7,10 +7,12 @@ public class MenuTests
 	{
 		using (GameRun run = new GameRun())
 		{
-			string output = run.Play("wait 2; click UIRoot MainMenu_SetCallback; click UIRoot SetMenu_musicCallback; click UIRoot SetMenu_soundCallback; show UIRoot/setMenu; "
+			string output = run.Play("wait 2; show AudioBackground; click UIRoot MainMenu_SetCallback; click UIRoot SetMenu_musicCallback; click UIRoot SetMenu_soundCallback; show AudioBackground; show UIRoot/setMenu; "
 				+ "click UIRoot SetMenu_forkCallback; show UIRoot; click UIRoot PauseMenu_setCallback; click UIRoot SetMenu_forkCallback; show UIRoot/pauseMenu");
-			Assert.Equal("sprite=music_no", GameRun.Shown(output, "UIRoot/setMenu/button_music"));
-			Assert.Equal("sprite=sound_no", GameRun.Shown(output, "UIRoot/setMenu/button_sound"));
+			Assert.Contains("clip=bgMusic0", GameRun.Shown(output, "AudioBackground"));
+			Assert.DoesNotContain("clip=", GameRun.Shown(output, "AudioBackground", "click UIRoot SetMenu_soundCallback"));
+			Assert.Equal("sprite=music_no", GameRun.Shown(output, "UIRoot/setMenu/button_music", "show UIRoot/setMenu"));
+			Assert.Equal("sprite=sound_no", GameRun.Shown(output, "UIRoot/setMenu/button_sound", "show UIRoot/setMenu"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/setMenu", "click UIRoot SetMenu_forkCallback"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/pauseMenu", "show UIRoot/pauseMenu"));
 			Assert.Equal("False", run.Saved("music"));
@@ -56,17 +58,21 @@ public class MenuTests
 	{
 		using (GameRun run = new GameRun())
 		{
-			run.Save("sunshangxiang", "True");
+			run.Save("sunshangxiang", "True", "levelDowncaocaoBig", "0", "levelDowncaocaoSmall", "0", "levelDowncaocaoSuction", "0", "levelDowncaocaoJump", "0", "levelDowncaocaoFly", "1",
+				"levelDownsunBig", "0", "levelDownsunSmall", "1", "levelDownsunSuction", "0", "levelDownsunJump", "0", "levelDownsunFly", "0");
 			string output = run.Play("wait 2; click UIRoot Main_joinCallback; show UIRoot/generalMenu01; click UIRoot/generalMenu01 Role3; "
-				+ "click UIRoot/generalMenu01 Role2; wait 0.1; show UIRoot; click UIRoot JoinMenu_ReturnCallback; show Player/role/figure");
+				+ "click UIRoot/generalMenu01 Role2; wait 0.1; show UIRoot; click UIRoot JoinMenu_ReturnCallback; show Player/role_up/role/figure");
 			Assert.Equal("number=12", GameRun.Shown(output, "UIRoot/generalMenu01/bigTime", "show UIRoot/generalMenu01"));
 			Assert.Equal("number=100", GameRun.Shown(output, "UIRoot/generalMenu01/price", "show UIRoot/generalMenu01"));
+			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/generalMenu01/flyAddParent/flyAdd", "show UIRoot/generalMenu01"));
+			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/generalMenu01/smallAddParent/smallAdd", "wait 0.1"));
+			Assert.Null(GameRun.Shown(output, "UIRoot/generalMenu01/flyAddParent/flyAdd", "wait 0.1"));
 			Assert.Equal("sunshangxiang", run.Saved("currentRole"));
 			Assert.Equal("sprite=generalName_sunshangxiang", GameRun.Shown(output, "UIRoot/generalMenu01/generalName", "wait 0.1"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/generalMenu01/ticksunshangxiang", "wait 0.1"));
 			Assert.Equal("", GameRun.Shown(output, "UIRoot/generalMenu01/tickcaocao", "wait 0.1"));
-			Assert.NotNull(GameRun.Shown(output, "Player/role/figure/role_sunshangxiang", "show Player/role/figure"));
-			Assert.Null(GameRun.Shown(output, "Player/role/figure/role_caocao", "show Player/role/figure"));
+			Assert.NotNull(GameRun.Shown(output, "Player/role_up/role/figure/role_sunshangxiang", "show Player/role_up/role/figure"));
+			Assert.Null(GameRun.Shown(output, "Player/role_up/role/figure/role_caocao", "show Player/role_up/role/figure"));
 		}
 	}
 

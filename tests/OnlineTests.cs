@@ -13,6 +13,8 @@ public class OnlineTests
 				string output = run.Play("wait 2; show LogicMenu; click LogicMenu LingQu; show", server);
 				Assert.Equal("sprite=ico_drill", GameRun.Shown(output, "LogicMenu/logicMenu/day06Reward"));
 				Assert.Equal("number=50", GameRun.Shown(output, "LogicMenu/logicMenu/day06Num"));
+				Assert.Null(GameRun.Shown(output, "LogicMenu/StartCollision"));
+				Assert.Null(GameRun.Shown(output, "LogicMenu/logicMenu/StartCollision"));
 				Assert.Equal("5", run.Saved("wing"));
 				Assert.Null(GameRun.Shown(output, "LogicMenu/logicMenu", "click LogicMenu LingQu"));
 				Assert.Equal("18", run.Saved("day"));

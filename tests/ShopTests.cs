@@ -3,6 +3,7 @@ using Xunit;
 public class ShopTests
 {
 	const string Shop = "wait 2; click UIRoot Main_joinCallback; click UIRoot JoinMenu_propCallback";
+	const string Table = "UIRoot/propMenu/drag/table";
 
 
 	[Fact]
@@ -11,7 +12,8 @@ public class ShopTests
 		using (GameRun run = new GameRun())
 		{
 			run.Save("gold", "1600", "task02", "True", "task03", "True");
-			string output = run.Play(Shop + "; wait 1; click UIRoot PropMenu_finishTask1BuyCallback; wait 0.1; show UIRoot; click UIRoot PropMenu_finishTask2BuyCallback; show UIRoot/lackOfGoldForbuy");
+			string output = run.Play(Shop + "; wait 1; click UIRoot PropMenu_finishTask1BuyCallback; wait 0.1; show UIRoot; click UIRoot PropMenu_finishTask2BuyCallback; show UIRoot/lackOfGoldForbuy; "
+				+ "wait 2.2; show UIRoot/promptMenu");
 			Assert.Equal("100", run.Saved("gold"));
 			Assert.Equal("2", run.Saved("taskLevel"));
 			Assert.Equal("2", run.Saved("times"));
@@ -19,6 +21,7 @@ public class ShopTests
 			Assert.Equal("number=1600", GameRun.Shown(output, "UIRoot/propMenu/task1Price"));
 			Assert.Equal("label=\" 完成3次游戏 \"", GameRun.Shown(output, "UIRoot/promptMenu/label_Prompt"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/lackOfGoldForbuy", "show UIRoot/lackOfGoldForbuy"));
+			Assert.Equal("label=\"x2\"", GameRun.Shown(output, "UIRoot/promptMenu/times_prompt", "wait 2.2"));
 		}
 	}
 
@@ -104,10 +107,10 @@ public class ShopTests
 		{
 			run.Save("gold", "4901");
 			string output = run.Play(Shop + "; show UIRoot/propMenu; wait 1; show UIRoot; click UIRoot PropMenu_score3BuyCallback; click UIRoot PropMenu_score5BuyCallback; "
-				+ "click UIRoot PropMenu_shortFlyBuyCallback; show UIRoot/propMenu; click UIRoot PropMenu_shortFlyBuyCallback; show UIRoot/lackOfGoldForbuy");
+				+ "click UIRoot PropMenu_shortFlyBuyCallback; show UIRoot/propMenu; click UIRoot PropMenu_shortFlyBuyCallback; show UIRoot/lackOfGoldForbuy; "
+				+ "open " + Table + "/tD; click " + Table + " Table_D; open " + Table + "/tF; click " + Table + " Table_F; show " + Table);
 			Assert.Contains("at=(0.0,-9", GameRun.Shown(output, "UIRoot/propMenu", "show UIRoot/propMenu"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/generalMenu01", "show UIRoot"));
-			Assert.NotNull(GameRun.Shown(output, "UIRoot/propMenu/drag/table/tweenC/tweenTarget", "show UIRoot"));
 			Assert.Equal("1", run.Saved("score3"));
 			Assert.Equal("1", run.Saved("score5"));
 			Assert.Equal("1", run.Saved("shortFly"));
@@ -115,6 +118,8 @@ public class ShopTests
 			Assert.Equal("label=\"1\"", GameRun.Shown(output, "UIRoot/propMenu/score5", "click UIRoot PropMenu_shortFlyBuyCallback"));
 			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/propMenu/gold/gsv_num", "click UIRoot PropMenu_shortFlyBuyCallback"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/lackOfGoldForbuy", "show UIRoot/lackOfGoldForbuy"));
+			Assert.NotNull(GameRun.Shown(output, Table + "/tF", "show " + Table));
+			Assert.Null(GameRun.Shown(output, Table + "/tD", "show " + Table));
 		}
 	}
 
