@@ -238,6 +238,7 @@ public class DataAccess : MonoBehaviour {
 			} catch (XmlException e) {
 				Debug.Log("xml is null"+e);
 				_info.Delete ();
+				doc.RemoveAll ();
 				XmlDeclaration dec = doc.CreateXmlDeclaration ("1.0", "UTF-8", null);
 				doc.AppendChild (dec);
 				

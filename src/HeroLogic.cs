@@ -1079,6 +1079,7 @@ public class HeroLogic : MonoBehaviour
                 myGlobal.ui.GameMenu_white();
 
                 Global.IsCoinLevel = false;
+                map.HideGoinLevel();
                 map.Init();
                 myAction.GoldCoinLevelOver();
                 break;

@@ -290,6 +290,7 @@ public class UIChallenge : MonoBehaviour {
 		Global.data.DataWrite("fontNum", 1);
 		tempRan = UnityEngine.Random.Range(0,5);
 		Global.data.DataWrite("font", tempRan);
+		Global.update_everyDayFont = true;
 	}
 
 	/// <summary>

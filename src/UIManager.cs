@@ -316,6 +316,7 @@ public class UIManager : MonoBehaviour
 		
 		Global.update_wing=true;
 		
+		Global.Revive=false;
 		Invoke("DeathClick",2.0f);
 	}
 	
@@ -328,6 +329,7 @@ public class UIManager : MonoBehaviour
 	{
 		if(Global.data_gameBoxNum > 0)
 		{
+			HideTargetMenu(MenuStates.ReviveMenu);
 			PropMenu_boxBuyCallback();
 		}
 		else

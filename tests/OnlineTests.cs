@@ -61,6 +61,7 @@ public class OnlineTests
 				Assert.Equal("2", run.Saved("challengeDay"));
 				Assert.Equal("1", run.Saved("fontNum"));
 				Assert.Equal("False", run.Saved("today"));
+				Assert.Matches("sprite=\\w+_dark", GameRun.Shown(output, "UIRoot/challengeMenu/font01"));
 				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/OverFont"));
 				Assert.Equal("sprite=ico_tick", GameRun.Shown(output, "UIRoot/challengeMenu/ticks0"));
 				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/ticks1"));

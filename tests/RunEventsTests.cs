@@ -75,6 +75,7 @@ public class RunEventsTests
 			Assert.NotNull(GameRun.Shown(output, "GameBg/darkBg", "show GameBg"));
 			Assert.Null(GameRun.Shown(output, "GameBg/brightBg", "show GameBg"));
 			Assert.NotNull(GameRun.Shown(output, "Map/starMap", "show Map/starMap"));
+			Assert.Null(GameRun.Shown(output, "Map/goldCoinMap", "show Map/goldCoinMap"));
 			Assert.True(GameRun.Number(output, "UIRoot/gameMenu/coin/gsv_num", "wait 3") > GameRun.Number(output, "UIRoot/gameMenu/coin/gsv_num", "show UIRoot/gameMenu/coin"));
 		}
 	}
@@ -111,9 +112,12 @@ public class RunEventsTests
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/mainMenu", "click UIRoot OverMenu_continueCallback"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/overMenu", "click UIRoot OverMenu_continueCallback"));
 
-			output = run.Play(GameRun.StartRun + "; wait 4; trigger fence_01; wait 6.9; show UIRoot; wait 0.2; show UIRoot/overMenu");
+			output = run.Play(GameRun.StartRun + "; wait 4; trigger fence_01; wait 6.9; show UIRoot; wait 0.2; show UIRoot/overMenu; click UIRoot OverMenu_continueCallback; "
+				+ GameRun.StartRun + "; wait 4; trigger fence_01; wait 2.1; click UIRoot ReviveMenu_backgroundCallback; wait 0.1; show UIRoot");
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/reviveMenu", "wait 6.9"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/overMenu", "wait 0.2"));
+			Assert.NotNull(GameRun.Shown(output, "UIRoot/reviveMenu", "wait 2.1"));
+			Assert.Null(GameRun.Shown(output, "UIRoot/overMenu", "wait 2.1"));
 		}
 	}
 

@@ -45,8 +45,9 @@ public class StartupTests
 			Assert.Contains("UIRoot/mainMenu/gold/gsv_num number=1234", run.Play("wait 2; show UIRoot/mainMenu"));
 			Assert.Null(Root(run)["skillBook"]);
 
-			File.WriteAllText(run.SavePath, "<root><broken");
-			run.Play("wait 2");
+			// Cut off in the middle of an attribute, after the declaration the game writes.
+			File.WriteAllText(run.SavePath, saved.Substring(0, saved.IndexOf("=\"", saved.IndexOf("<root>")) + 3));
+			Assert.Contains("UIRoot/mainMenu/gold/gsv_num number=0", run.Play("wait 2; show UIRoot/mainMenu"));
 			Assert.Null(Root(run)["caocaobigtime"]);
 			Assert.Equal("True", Root(run)["music"].GetAttribute("music"));
 		}
