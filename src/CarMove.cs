@@ -51,8 +51,8 @@ public class CarMove : MonoBehaviour
     {
         if (Global.Pause)
             return;
-        this.gameObject.SetActiveRecursively(false);
         isMove = false;
+        this.gameObject.SetActiveRecursively(false);
         temp_runLength = 0;
     }
 

@@ -120,6 +120,8 @@ public class GoldCoin : MonoBehaviour {
 		
 		}
 
+        curColor = enum_color.gold;
+
         StartCoroutine("GoldCoinAI");
 		
 		return;
@@ -187,7 +189,7 @@ public class GoldCoin : MonoBehaviour {
 						
 					curColor = enum_color.gold;
 					
-					lmeshv_mesh.mesh = coinMesh.meshGold;
+					lmeshv_mesh.mesh = coinKind == CoinKind.white ? coinMesh.meshWhite : coinMesh.meshGold;
 					
 					}
 				}

@@ -811,11 +811,14 @@ public class HeroAction : MonoBehaviour {
 		}
 		else
 		{
-			action.animation.Play(animation_RightBump);
+			//下落状态不播放碰撞视觉动画
+			if (!fallState)
+			{
+				action.animation.Play(animation_RightBump);
+				nextAnimation = animation_BackLeft;
+			}
 			
 			audioAction.PlayActionAudio(AudioAction.AudioKind.Audio_Car);
-			
-			nextAnimation = animation_BackLeft;
 		}
 			
 		
@@ -1250,6 +1253,8 @@ public class HeroAction : MonoBehaviour {
 	/// </summary>
 	private void TouchingTheInjector(){
 		if(skill_takeOff){
+			role_up.Translate(Vector3.up * ejectorUp * Time.deltaTime);
+			
 			if(role_up.position.y >= flyHeight.position.y){
 				role_up.position = flyHeight.position;
 				skill_takeOff = false;
@@ -1259,8 +1264,6 @@ public class HeroAction : MonoBehaviour {
 			
 			if(mySpeed < 3)
 				mySpeed ++;
-			
-			role_up.Translate(Vector3.up * ejectorUp * Time.deltaTime);
 		}
 	}
 
@@ -2112,7 +2115,7 @@ public class HeroAction : MonoBehaviour {
 		nextAnimation = string.Empty;
 		switch(kind){
 			case 0:
-				action.animation.Play(animation_Die_b);
+				action.animation.Play(animation_Die_a);
 			
 				switch(Global.gender){
 					case Global.Gender.men:

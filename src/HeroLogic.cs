@@ -1162,12 +1162,14 @@ public class HeroLogic : MonoBehaviour
                         lastWay = curWay;
                         curWay  = RunWay.Way_L;
                         myAction.LeftShift( 2 , true );
+                        boss.KeyLeft( 1 );
                         cameraTransfrom.Left( 1 );
                         break;
                     case RunWay.Way_R:
                         lastWay = curWay;
                         curWay  = RunWay.Way_I;
                         myAction.LeftShift( 3 , true );
+                        boss.KeyLeft( 2 );
                         cameraTransfrom.Left( 2 );
                         break;
                 }

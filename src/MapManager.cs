@@ -334,7 +334,7 @@ public class MapManager : MonoBehaviour
     }
 
     //关闭飞行地图
-    public void HideBossMap() {
+    public void HideFlyMap() {
 
         flyMap_a.SetActiveRecursively(false);
         flyMap_b.SetActiveRecursively(false);
@@ -354,7 +354,7 @@ public class MapManager : MonoBehaviour
     }
 
     //关闭boss地图
-    public void HideFlyMap() {
+    public void HideBossMap() {
         bossMap_a.SetActiveRecursively(false);
         bossMap_b.SetActiveRecursively(false);
         GameBg.Instance.Bright();
