@@ -3,7 +3,7 @@ using System.Collections;
 
 public class HTTP : MonoBehaviour {
 
-    private string url = "http://wiki.connect.qq.com/ ";
+    private string url = "http://wiki.connect.qq.com/";
 	// Use this for initialization
 	IEnumerator Start () {
 

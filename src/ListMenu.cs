@@ -117,7 +117,7 @@ public class ListMenu : MonoBehaviour
 				if(NGUITools.GetActive(challengeTime[i]))
 				{
 					dt[i] = dt[i].AddSeconds(1);
-					ts = (new DateTime(lastchallengeTs.Year,lastchallengeTs.Month,lastchallengeTs.Day)).AddDays(1) - dt[i].AddHours(8);
+					ts = (new DateTime(lastchallengeTs.Year,lastchallengeTs.Month,lastchallengeTs.Day)).AddDays(1) - dt[i];
 					challengeTimeHour[i].Refresh(ts.Hours);
 					challengeTimeMinute[i].Refresh(ts.Minutes);
 					challengetimeSecond[i].Refresh(ts.Seconds);
@@ -325,7 +325,7 @@ public class ListMenu : MonoBehaviour
 			NGUITools.SetActive(flyDrill,true);
 			fly = true;
 			Global.data.DataWrite("isChallenge",true);
-			Global.data.DataWrite("challengeRank",Global.data.DataReadInt("ranking",0)-6+_index);
+			Global.data.DataWrite("challengeRank",tempRanking>6?tempRanking-6+_index:_index+1);
 			Global.data.DataWrite("challengeUser",levelData[_index]["name"].ToString());
 			Global.data.DataWrite("challengeScore",levelData[_index]["score"].ToString());
 			Global.data.DataWrite("challengeIco",TheTurn(levelData[_index]["pic_url"].ToString()));

@@ -97,7 +97,7 @@ public class LogicMenu : MonoBehaviour {
 				if(tempFewDay>=6)//玩了6天和之前就结束了
 				{
 					LingQuReward(jd["data"][tempFewDay-1]);
-					UpdateLogicData(time.Year,time.Month,time.Day,1);	//更新日期信息
+					UpdateLogicData(time.Year,time.Month,time.Day,0);	//更新日期信息,下一天从第1天开始
 				}
 				else//没有玩到6天
 				{
@@ -110,6 +110,7 @@ public class LogicMenu : MonoBehaviour {
 			}
 			else
 			{
+				tempFewDay = 1;
 				LingQuReward(jd["data"][tempFewDay-1]);
 				NGUITools.SetActive(logicMenu,true);
 				UpdateLogicData(time.Year,time.Month,time.Day,1);	//更新日期信息

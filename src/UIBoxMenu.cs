@@ -274,6 +274,7 @@ public class UIBoxMenu : MonoBehaviour {
 				gemName.text=" 龙胆枪 ";
 			}
 			else if(tempPropNum>=180){
+				NGUITools.SetActive(openNew, true);
 				intro.text=string.Empty;
 				gemNum.text=string.Empty;
 				gemName.text=string.Empty;
@@ -429,6 +430,7 @@ public class UIBoxMenu : MonoBehaviour {
 				gemName.text=" 百宝囊 ";
 			}
 			else {
+				NGUITools.SetActive(openNew, true);
 				intro.text=string.Empty;
 				gemNum.text=string.Empty;
 				gemName.text=string.Empty;

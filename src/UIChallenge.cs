@@ -91,9 +91,10 @@ public class UIChallenge : MonoBehaviour {
 		if(tempTime >= 1){
 			tempTime = 0;
 			time = time.AddSeconds(1);
-			// Example: with time at 10:00:00, next midnight minus 18:00:00 shows 6:00:00; the
-			// eight-hour shift applies only to this difference, not to the stored time.
-			ts = new DateTime(time.Year,time.Month,time.Day).AddDays(1) - time.AddHours(8);
+			// Example: with time at 10:00:00, next midnight minus 18:00:00 shows 6:00:00, and at
+			// 18:00:00 the shifted 02:00:00 shows 22:00:00; the eight-hour shift applies only to
+			// this countdown, not to the stored time.
+			ts = time.AddHours(8).Date.AddDays(1) - time.AddHours(8);
 			hour.Refresh(ts.Hours);
 			minute.Refresh(ts.Minutes);
 			second.Refresh(ts.Seconds);

@@ -330,7 +330,7 @@ public class UIManager : MonoBehaviour
 		if(Global.data_gameBoxNum > 0)
 		{
 			HideTargetMenu(MenuStates.ReviveMenu);
-			PropMenu_boxBuyCallback();
+			NGUITools.SetActive(luckyDrawMenu,true);
 		}
 		else
 		{
@@ -1058,7 +1058,7 @@ public class UIManager : MonoBehaviour
 			{
 				Global.data_gameBoxNum--;
 				
-				PropMenu_boxBuyCallback();
+				NGUITools.SetActive(luckyDrawMenu,true);
 			}
 			else if(Global.data_gameBoxNum == 1)
 			{
@@ -1533,6 +1533,9 @@ public class UIManager : MonoBehaviour
 			break;
 		case MenuStates.TaskMenu:
 			NGUITools.SetActive(taskMenu,false);
+			break;
+		case MenuStates.ChallengeMenu:
+			NGUITools.SetActive(challengeMenu,false);
 			break;
 		case MenuStates.PropMenu:
 			NGUITools.SetActive(propMenu,false);

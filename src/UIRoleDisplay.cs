@@ -250,6 +250,9 @@ public class UIRoleDisplay : MonoBehaviour
         if (templevel < 20)
         {
             NGUITools.SetActive(percentTag, false);
+            NGUITools.SetActive(priceTag, true);
+            NGUITools.SetActive(coinAddParent, true);
+            NGUITools.SetActive(scoreAddParent, true);
             NGUITools.SetActive(price.gameObject, true);
             NGUITools.SetActive(priceIco.gameObject, true);
             guisv_SkillButton.spriteName = "button_upgrde";
@@ -381,6 +384,9 @@ public class UIRoleDisplay : MonoBehaviour
             if (templevel < 30)
             {
                 NGUITools.SetActive(percentTag, false);
+                NGUITools.SetActive(priceTag, true);
+                NGUITools.SetActive(coinAddParent, true);
+                NGUITools.SetActive(scoreAddParent, true);
                 NGUITools.SetActive(price.gameObject, true);
                 NGUITools.SetActive(priceIco.gameObject, true);
                 guisv_SkillButton.spriteName = "button_upgrde";
@@ -518,6 +524,9 @@ public class UIRoleDisplay : MonoBehaviour
             if (templevel < 50)
             {
                 NGUITools.SetActive(percentTag, false);
+                NGUITools.SetActive(priceTag, true);
+                NGUITools.SetActive(coinAddParent, true);
+                NGUITools.SetActive(scoreAddParent, true);
                 NGUITools.SetActive(price.gameObject, true);
                 NGUITools.SetActive(priceIco.gameObject, true);
                 guisv_SkillButton.spriteName = "button_upgrde";
@@ -655,6 +664,9 @@ public class UIRoleDisplay : MonoBehaviour
             if (templevel < 40)
             {
                 NGUITools.SetActive(percentTag, false);
+                NGUITools.SetActive(priceTag, true);
+                NGUITools.SetActive(coinAddParent, true);
+                NGUITools.SetActive(scoreAddParent, true);
                 NGUITools.SetActive(price.gameObject, true);
                 NGUITools.SetActive(priceIco.gameObject, true);
                 guisv_SkillButton.spriteName = "button_upgrde";
@@ -792,6 +804,9 @@ public class UIRoleDisplay : MonoBehaviour
             if (templevel < 60)
             {
                 NGUITools.SetActive(percentTag, false);
+                NGUITools.SetActive(priceTag, true);
+                NGUITools.SetActive(coinAddParent, true);
+                NGUITools.SetActive(scoreAddParent, true);
                 NGUITools.SetActive(price.gameObject, true);
                 NGUITools.SetActive(priceIco.gameObject, true);
                 guisv_SkillButton.spriteName = "button_upgrde";

@@ -92,6 +92,10 @@ public static class Scenes
 			typeof(UIRoleDisplay).GetField(add + "Parent").SetValue(display, parent);
 			typeof(UIRoleDisplay).GetField(add).SetValue(display, Child<NumberSprite>(parent, add));
 		}
+		// The upgrade price and its coin show inside the price tag, which the page hides at the top level.
+		display.priceTag = Obj("priceTag", ui.generalMenu01.transform);
+		display.price = Child<NumberSprite>(display.priceTag, "price");
+		display.priceIco = Child<UISprite>(display.priceTag, "priceIco");
 		Child<UIGold>(ui.generalMenu01, "gold");
 		Child<UIWing>(ui.generalMenu01, "wing");
 

@@ -63,7 +63,7 @@ public class MenuTests
 			string output = run.Play("wait 2; click UIRoot Main_joinCallback; show UIRoot/generalMenu01; click UIRoot/generalMenu01 Role3; "
 				+ "click UIRoot/generalMenu01 Role2; wait 0.1; show UIRoot; click UIRoot JoinMenu_ReturnCallback; show Player/role_up/role/figure");
 			Assert.Equal("number=12", GameRun.Shown(output, "UIRoot/generalMenu01/bigTime", "show UIRoot/generalMenu01"));
-			Assert.Equal("number=100", GameRun.Shown(output, "UIRoot/generalMenu01/price", "show UIRoot/generalMenu01"));
+			Assert.Equal("number=100", GameRun.Shown(output, "UIRoot/generalMenu01/priceTag/price", "show UIRoot/generalMenu01"));
 			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/generalMenu01/flyAddParent/flyAdd", "show UIRoot/generalMenu01"));
 			Assert.Equal("number=1", GameRun.Shown(output, "UIRoot/generalMenu01/smallAddParent/smallAdd", "wait 0.1"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/generalMenu01/flyAddParent/flyAdd", "wait 0.1"));
@@ -73,6 +73,13 @@ public class MenuTests
 			Assert.Equal("", GameRun.Shown(output, "UIRoot/generalMenu01/tickcaocao", "wait 0.1"));
 			Assert.NotNull(GameRun.Shown(output, "Player/role_up/role/figure/role_sunshangxiang", "show Player/role_up/role/figure"));
 			Assert.Null(GameRun.Shown(output, "Player/role_up/role/figure/role_caocao", "show Player/role_up/role/figure"));
+
+			// A general at the top level hides the price and the bonus rows; one that can still rise shows them again.
+			run.Save("caocaoSkillLevel", "20", "currentRole", "caocao");
+			output = run.Play("wait 2; click UIRoot Main_joinCallback; show UIRoot/generalMenu01; click UIRoot/generalMenu01 Role2; wait 0.1; show UIRoot/generalMenu01");
+			Assert.Null(GameRun.Shown(output, "UIRoot/generalMenu01/priceTag/price", "click UIRoot Main_joinCallback"));
+			Assert.Equal("number=100", GameRun.Shown(output, "UIRoot/generalMenu01/priceTag/price", "wait 0.1"));
+			Assert.Equal("number=0", GameRun.Shown(output, "UIRoot/generalMenu01/coinAddParent/coinAdd", "wait 0.1"));
 		}
 	}
 

@@ -38,6 +38,29 @@ public class OnlineTests
 	}
 
 	[Fact]
+	public void DailyLoginStartsAgainAtDayOneAfterAGapAndAfterDaySix()
+	{
+		using (GameRun run = new GameRun())
+		{
+			using (ServerRun server = new ServerRun("2026-12-18 10:00:00"))
+			{
+				run.Save("wing", "0", "year", "2026", "month", "12", "day", "15", "fewDay", "4");
+				string output = run.Play("wait 2; show LogicMenu; click LogicMenu LingQu", server);
+				Assert.Equal("5", run.Saved("wing"));
+				Assert.Equal("sprite=bg_prize00_dark", GameRun.Shown(output, "LogicMenu/logicMenu/dayBgs1"));
+
+				run.Save("wing", "0", "day", "17", "fewDay", "5");
+				run.Play("wait 2; click LogicMenu LingQu", server);
+				Assert.Equal("50", run.Saved("wing"));
+			}
+			using (ServerRun server = new ServerRun("2026-12-19 10:00:00"))
+				run.Play("wait 2; click LogicMenu LingQu", server);
+			Assert.Equal("55", run.Saved("wing"));
+			Assert.Equal("1", run.Saved("fewDay"));
+		}
+	}
+
+	[Fact]
 	public void ChallengePanelShowsTheStreakAndANewDayMovesItOnlyAfterADoneDay()
 	{
 		using (GameRun run = new GameRun())
@@ -67,8 +90,8 @@ public class OnlineTests
 				Assert.Equal("sprite=null", GameRun.Shown(output, "UIRoot/challengeMenu/ticks1"));
 				Assert.Equal("sprite=bg_prize00_bright", GameRun.Shown(output, "UIRoot/challengeMenu/dayBgs1"));
 			}
-			using (ServerRun server = new ServerRun("2026-12-20 10:00:00"))
-				run.Play(Open, server);
+			using (ServerRun server = new ServerRun("2026-12-20 18:00:00"))
+				Assert.Equal("number=21", GameRun.Shown(run.Play(Open, server), "UIRoot/challengeMenu/hour"));
 			Assert.Equal("1", run.Saved("challengeDay"));
 			Assert.NotNull(GameRun.Shown(run.Play(Open), "UIRoot/challengNo"));
 		}
@@ -148,9 +171,16 @@ public class OnlineTests
 				+ "trigger tag_meat; trigger tag_bossFocus; trigger tag_start; wait 6; trigger fence_01; wait 4.5; click UIRoot ReviveMenu_backgroundCallback; wait 1; show UIRoot", server);
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/gameMenu", "show UIRoot/gameMenu"));
 			Assert.Equal("rival03", run.Saved("challengeUser"));
+			Assert.Equal("3", run.Saved("challengeRank"));
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/challengeOver", "show UIRoot"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/challengeFail", "show UIRoot"));
 			Assert.Equal("3", run.Saved("wing"));
+
+			// The rival's row counts down to the next day, one second a second.
+			output = run.Play("wait 2; open UIRoot/listMenu; wait 0.2; show UIRoot/listMenu; wait 1; show UIRoot/listMenu", server);
+			string row = "UIRoot/listMenu/challengeTimeHour" + Regex.Match(output, "challengeTimeHour(\\d) number=\\d").Groups[1].Value;
+			int hour = GameRun.Number(output, row, "wait 0.2");
+			Assert.InRange(GameRun.Number(output, row, "wait 1"), hour - 1, hour);
 		}
 	}
 }

@@ -153,11 +153,12 @@ public class ShopTests
 			Assert.Null(GameRun.Shown(output, "UIRoot/luckyDrawMenu", "show UIRoot/luckyDrawMenu"));
 			Assert.NotEqual(before.Replace("<gold gold=\"501\" />", ""), System.IO.File.ReadAllText(run.SavePath).Replace("<gold gold=\"1\" />", ""));
 
-			run.Save("gold", "2000");
+			// Boxes picked up in the run are drawn free, whatever the gold.
+			run.Save("gold", "100");
 			output = run.Play(GameRun.StartRun + "; wait 1; trigger tag_box; trigger tag_box; " + GameRun.Die + "; show UIRoot; wait 6");
 			Assert.NotNull(GameRun.Shown(output, "UIRoot/luckyDrawMenu"));
 			Assert.Null(GameRun.Shown(output, "UIRoot/reviveMenu"));
-			Assert.Equal("1500", run.Saved("gold"));
+			Assert.Equal("100", run.Saved("gold"));
 		}
 	}
 }
