@@ -3,13 +3,11 @@
  * selects a switch case.
  */
 using UnityEngine;
-using System.Collections.Generic;
 public class BossCollision : MonoBehaviour {
 
     const string slope = "slope_01";
     const string trace = "tag_trace";
     public HeroAction heroAction;
-	private static Dictionary<string, int> at;
 	
 	
 

@@ -1,28 +1,25 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class CarTrigger : MonoBehaviour
 {
     public CarMove car;
-    private static Dictionary<string, int> ay;
 
     void OnBecameVisible()
     {
-        base.enabled = true;
+        enabled = true;
     }
 
     void OnBecameInvisible()
     {
-        base.enabled = false;
+        enabled = false;
     }
 
     void OnTriggerEnter(Collider collider)
     {
-        string str = collider.tag;
-        switch (str)
+        switch (collider.tag)
         {
             case "figure":
-                this.car.StartMove();
+                car.StartMove();
                 break;
         }
     }

@@ -416,8 +416,6 @@ public class HeroLogic : MonoBehaviour
         superFly,
     };
 
-    static System.Collections.Generic.Dictionary <string , int> aw;
-    static System.Collections.Generic.Dictionary <string , int> ax;
 
     /// <summary>
     /// 根据当前角色取技能持续时间
@@ -538,7 +536,7 @@ public class HeroLogic : MonoBehaviour
 
                 break;
         }
-        UnityEngine.Debug.LogWarning( "xxxxxxxxxxxxxxx" );
+        Debug.LogWarning( "xxxxxxxxxxxxxxx" );
         return 0;
     }
 
@@ -1320,7 +1318,7 @@ public class HeroLogic : MonoBehaviour
         if ( (bool)myAction ) {
             myAction.IfRoll();
         } else {
-            UnityEngine.Debug.LogError( "HeroAction is Null" );
+            Debug.LogError( "HeroAction is Null" );
         }
     }
     /* 换人/选关update***********************END*****************************/

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 using System.Text;
 
 public class NewBehaviourScript : MonoBehaviour {
@@ -12,7 +11,6 @@ public class NewBehaviourScript : MonoBehaviour {
 	private static NewBehaviourScript instance;
 
 
-	static Dictionary<string, int> az;
 	void Awake () {
 		instance = this;
 	}
