@@ -85,7 +85,7 @@ public class BossManager : MonoBehaviour
 	public Transform anmationBoss;
 	public Transform bossUp;
 
-	private BossManager.State myState = State.State_Null;
+	private State myState = State.State_Null;
 	private float mySpeed = 7f;
 	
 	private string nextAnimation = string.Empty;
@@ -130,7 +130,7 @@ public class BossManager : MonoBehaviour
 
 	private void Start ()
 	{
-		myTransform = this.transform;
+		myTransform = transform;
 		// These are speed multipliers on the legacy Animation states: side shifts at half speed,
 		// run at double and attack at triple.
 		myBoss.animation[animation_leftShift].speed = 0.5f;
@@ -216,7 +216,7 @@ public class BossManager : MonoBehaviour
 		bossLevelTransform.position = bossPoint_stone.position;
 		myBoss.animation.Play (animation_run);
 
-		myState = BossManager.State.State_Null;
+		myState = State.State_Null;
 		// The coroutine is started by name with 5f as its argument, so the StopAllCoroutines call
 		// in QuitBossLevel can end it.
 		StartCoroutine ("Attack", 5f);
@@ -281,7 +281,7 @@ public class BossManager : MonoBehaviour
 		}
 		
 		switch (myState) {
-		case BossManager.State.State_CatchUp:
+		case State.State_CatchUp:
 			// Moves the level root forward at mySpeed, 7 units per second. The 0.2 radius makes a
 			// window 0.4 wide. At 1/60 s per frame each step is about 0.12, so the root lands
 			// inside it, but frames longer than about 0.057 s can step over it. On arrival the
@@ -289,7 +289,7 @@ public class BossManager : MonoBehaviour
 			bossLevelTransform.Translate (Vector3.forward * mySpeed * Time.deltaTime);
 			if (Vector3.Distance (bossLevelTransform.position, pointWin.position) < 0.2f) {
 				bossLevelTransform.position = pointWin.position;
-				myState = BossManager.State.State_Null;
+				myState = State.State_Null;
 				myBoss.animation.CrossFade (animation_die);
 			}
 			break;
@@ -330,7 +330,7 @@ public class BossManager : MonoBehaviour
 		myBoss.animation.Play (animation_run);
 		bossLevelTransform.position = pointBack.position;
 		// Update moves the root toward pointWin for as long as this state holds.
-		myState = BossManager.State.State_CatchUp;
+		myState = State.State_CatchUp;
 	}
 
 	public void BossBackWard ()
@@ -339,7 +339,7 @@ public class BossManager : MonoBehaviour
 			return;
 		}
 		// Update has no branch for this state, so setting it halts the catch-up movement.
-		myState = BossManager.State.State_BackWard;
+		myState = State.State_BackWard;
 	}
 
 }

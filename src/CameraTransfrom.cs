@@ -36,7 +36,7 @@ public class CameraTransfrom : MonoBehaviour
 
 	private void Start()
 	{
-		myTransform = base.transform;
+		myTransform = transform;
 	}
 
 	private void Update()
@@ -44,7 +44,7 @@ public class CameraTransfrom : MonoBehaviour
 		if (toNormalRotate)
 		{
 			myTransform.rotation = Quaternion.Lerp(myTransform.rotation, normalTransfrom.rotation, Time.deltaTime * speedR);
-			if (Quaternion.Angle(base.transform.rotation, normalTransfrom.rotation) == 0f)
+			if (Quaternion.Angle(transform.rotation, normalTransfrom.rotation) == 0f)
 			{
 				toNormalRotate = false;
 			}
@@ -63,11 +63,11 @@ public class CameraTransfrom : MonoBehaviour
 			switch (tempi_state)
 			{
 			case 0:
-				base.Invoke("shakeForRight", 0.01f);
+				Invoke("shakeForRight", 0.01f);
 				cameraShakeLayer.Translate(Vector3.left * 5f * Time.deltaTime);
 				break;
 			case 1:
-				base.Invoke("shakeForLeft", 0.01f);
+				Invoke("shakeForLeft", 0.01f);
 				cameraShakeLayer.Translate(Vector3.right * 5f * Time.deltaTime);
 				break;
 			}
@@ -96,7 +96,7 @@ public class CameraTransfrom : MonoBehaviour
 	{
 		if (myTransform == null)
 		{
-			myTransform = base.transform;
+			myTransform = transform;
 		}
 		left = false;
 		right = false;
@@ -275,7 +275,7 @@ public class CameraTransfrom : MonoBehaviour
 	public void Shake()
 	{
 		lbv_shake = true;
-		base.Invoke("ShakeOver", 0.2f);
+		Invoke("ShakeOver", 0.2f);
 	}
 
 	private void ShakeOver()

@@ -28,12 +28,12 @@ public class CarMove : MonoBehaviour
             myTransform.rotation = Quaternion.Euler(myRota);
             isMove = false;
         }
-        else if (this.isMove)
+        else if (isMove)
         {
-            this.isMove = false;
+            isMove = false;
             bossLevel = true;
         }
-        this.CancelInvoke();
+        CancelInvoke();
     }
 
     void OnEnable()
@@ -52,23 +52,23 @@ public class CarMove : MonoBehaviour
         if (Global.Pause)
             return;
         isMove = false;
-        this.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
         temp_runLength = 0;
     }
 
     void Awake()
     {
-        myTransform = base.transform;
+        myTransform = transform;
 
-        myRota = base.transform.rotation.eulerAngles;
+        myRota = transform.rotation.eulerAngles;
         if (targetPoint.eulerAngles.y < carPoint.rotation.eulerAngles.y)
         {
-            playerDis = Mathf.Abs((heroPoint.rotation.eulerAngles.y + (float)360) - (targetPoint.rotation.eulerAngles.y + (float)360));
-            carDis = Mathf.Abs(carPoint.rotation.eulerAngles.y - (targetPoint.rotation.eulerAngles.y + (float)360));
+            playerDis = Mathf.Abs((heroPoint.rotation.eulerAngles.y + 360) - (targetPoint.rotation.eulerAngles.y + 360));
+            carDis = Mathf.Abs(carPoint.rotation.eulerAngles.y - (targetPoint.rotation.eulerAngles.y + 360));
         }
         else if (heroPoint.rotation.eulerAngles.y < targetPoint.rotation.eulerAngles.y)
         {
-            playerDis = Mathf.Abs((heroPoint.rotation.eulerAngles.y + (float)360) - targetPoint.rotation.eulerAngles.y);
+            playerDis = Mathf.Abs((heroPoint.rotation.eulerAngles.y + 360) - targetPoint.rotation.eulerAngles.y);
             carDis = Mathf.Abs(carPoint.rotation.eulerAngles.y - targetPoint.rotation.eulerAngles.y);
         }
         else
@@ -83,14 +83,14 @@ public class CarMove : MonoBehaviour
     {
         if (Global.Pause)
             return;
-        if (!this.isMove)
+        if (!isMove)
         {
             return;
         }
-        this.mySpeed = (this.carDis / this.playerDis) * this.heroAction.GetMoveSpeed();
-        myTransform.RotateAround(Vector3.zero, Vector3.up, this.mySpeed * Time.deltaTime);
+        mySpeed = (carDis / playerDis) * heroAction.GetMoveSpeed();
+        myTransform.RotateAround(Vector3.zero, Vector3.up, mySpeed * Time.deltaTime);
         temp_runLength += mySpeed * Time.deltaTime;
-        if (temp_runLength >= this.carDis)
+        if (temp_runLength >= carDis)
         {
             Invoke("Stop", 10);
         }
@@ -98,6 +98,6 @@ public class CarMove : MonoBehaviour
 
     public void StartMove()
     {
-        this.isMove = true;
+        isMove = true;
     }
 }

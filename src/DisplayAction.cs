@@ -12,14 +12,14 @@ public class DisplayAction : MonoBehaviour
 
 	private void Start()
 	{
-		lav_animation = base.transform.animation;
+		lav_animation = transform.animation;
 	}
 
 	private void OnEnable()
 	{
 		if (lav_animation == null)
 		{
-			lav_animation = base.transform.animation;
+			lav_animation = transform.animation;
 		}
 		if (gbv_automativally)
 		{
@@ -34,12 +34,12 @@ public class DisplayAction : MonoBehaviour
 			lfv_time += Time.deltaTime;
 			if (lfv_time >= 5f)
 			{
-				lav_animation.Play("ui_A");
+				lav_animation.Play(animation_showB);
 				lbv_animationB = true;
 				lbv_animationA = false;
 			}
 		}
-		if (lbv_animationB && !lav_animation.IsPlaying("ui_A"))
+		if (lbv_animationB && !lav_animation.IsPlaying(animation_showB))
 		{
 			Play();
 		}
@@ -47,7 +47,7 @@ public class DisplayAction : MonoBehaviour
 
 	public void Play()
 	{
-		lav_animation.Play("ui");
+		lav_animation.Play(animation_showA);
 		lbv_animationA = true;
 		lbv_animationB = false;
 		lfv_time = 0f;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Gate : MonoBehaviour
@@ -12,17 +11,17 @@ public class Gate : MonoBehaviour
 
     void Start()
     {
-        if (this.leftTheGate == Gate_Tag.ON)
+        if (leftTheGate == Gate_Tag.ON)
         {
-            UnityEngine.Object.Destroy(this.gate_left);
+            Destroy(gate_left);
         }
-        if (this.inTheGate == Gate_Tag.ON)
+        if (inTheGate == Gate_Tag.ON)
         {
-            UnityEngine.Object.Destroy(this.gate_in);
+            Destroy(gate_in);
         }
-        if (this.rightTheGate == Gate_Tag.ON)
+        if (rightTheGate == Gate_Tag.ON)
         {
-            UnityEngine.Object.Destroy(this.gate_right);
+            Destroy(gate_right);
         }
     }
 

@@ -12,10 +12,6 @@ public class HeroCollider : MonoBehaviour
         Down
     }
 
-    public HeroCollider()
-    {
-    }
-
     void Start()
     {
     }

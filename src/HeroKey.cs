@@ -108,40 +108,40 @@ public class HeroKey : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                this.moveEnble = true;
-                this.beginX = Input.mousePosition.x;
-                this.beginY = Input.mousePosition.y;
+                moveEnble = true;
+                beginX = Input.mousePosition.x;
+                beginY = Input.mousePosition.y;
             }
 
             if (Input.GetMouseButton(0))
             {
-                if (this.moveEnble == true)
+                if (moveEnble == true)
                 {
-                    if (Input.mousePosition.x - this.beginX > this.distance)
+                    if (Input.mousePosition.x - beginX > distance)
                     {  //向右移动
                         hero.KeyRight();
-                        this.moveEnble = false;
+                        moveEnble = false;
                     }
-                    else if (Input.mousePosition.x - this.beginX < -this.distance)
+                    else if (Input.mousePosition.x - beginX < -distance)
                     {  //向左移动
                         hero.KeyLeft();
-                        this.moveEnble = false;
+                        moveEnble = false;
                     }
-                    else if (Input.mousePosition.y - this.beginY > this.distance)
+                    else if (Input.mousePosition.y - beginY > distance)
                     {  //向上
                         if (!Global.Skill_Fly)
                         {
                             hero.KeyJump();
-                            this.moveEnble = false;
+                            moveEnble = false;
                         }
 
                     }
-                    else if (Input.mousePosition.y - this.beginY < -this.distance)
+                    else if (Input.mousePosition.y - beginY < -distance)
                     {  //向下移动
                         if (!Global.Skill_Fly)
                         {
                             hero.KeyRoll();
-                            this.moveEnble = false;
+                            moveEnble = false;
                         }
                     }
                 }
@@ -168,9 +168,9 @@ public class HeroKey : MonoBehaviour
                         }
                     }
                     
-                    this.moveEnble = true;
-                    this.beginX = Input.GetTouch(0).position.x;
-                    this.beginY = Input.GetTouch(0).position.y;
+                    moveEnble = true;
+                    beginX = Input.GetTouch(0).position.x;
+                    beginY = Input.GetTouch(0).position.y;
                     if (clickdouble)
                     {
                         if (Input.GetTouch(0).tapCount == 2)
@@ -187,34 +187,34 @@ public class HeroKey : MonoBehaviour
                 case TouchPhase.Moved:
 
                     clickdouble = false;
-                    if (this.moveEnble == true)
+                    if (moveEnble == true)
                     {
-                        if (Input.GetTouch(0).position.x - this.beginX > this.distance)
+                        if (Input.GetTouch(0).position.x - beginX > distance)
                         {  //向右移动
                             hero.KeyRight();
-                            this.moveEnble = false;
+                            moveEnble = false;
                         }
-                        else if (Input.GetTouch(0).position.x - this.beginX < -this.distance)
+                        else if (Input.GetTouch(0).position.x - beginX < -distance)
                         {  //向左移动
                             hero.KeyLeft();
-                            this.moveEnble = false;
+                            moveEnble = false;
                         }
-                        else if (Input.GetTouch(0).position.y - this.beginY > this.distance)
+                        else if (Input.GetTouch(0).position.y - beginY > distance)
                         {  //向上
                             if (!Global.Skill_Fly)
                             {
                                 hero.KeyJump();
-                                this.moveEnble = false;
+                                moveEnble = false;
                             }
 
                         }
-                        else if (Input.GetTouch(0).position.y - this.beginY < -this.distance)
+                        else if (Input.GetTouch(0).position.y - beginY < -distance)
                         {
                             //向下移动
                             if (!Global.Skill_Fly)
                             {
                                 hero.KeyRoll();
-                                this.moveEnble = false;
+                                moveEnble = false;
                             }
                         }
                         else if (Input.GetTouch(0).tapCount == 2)

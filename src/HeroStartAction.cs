@@ -15,60 +15,60 @@ public class HeroStartAction : MonoBehaviour
 
     void Start()
     {
-        this.ltv_my = base.transform;
+        ltv_my = transform;
     }
 
     void Update()
     {
-        if (this.lbv_front)
+        if (lbv_front)
         {
-            this.ltv_my.RotateAround(Vector3.zero, Vector3.up, -this.gfv_speed * Time.deltaTime);
-            this.lfv_range += this.gfv_speed * Time.deltaTime;
-            if (this.lfv_range >= 0.5f)
+            ltv_my.RotateAround(Vector3.zero, Vector3.up, -gfv_speed * Time.deltaTime);
+            lfv_range += gfv_speed * Time.deltaTime;
+            if (lfv_range >= 0.5f)
             {
-                this.lfv_range = 0.0f;
-                this.lbv_front = false;
+                lfv_range = 0.0f;
+                lbv_front = false;
             }
         }
-        if (this.lbv_die)
+        if (lbv_die)
         {
         }
-        if (this.lbv_down)
+        if (lbv_down)
         {
-            base.transform.Translate((Vector3.back * 10.0f) * Time.deltaTime);
+            transform.Translate((Vector3.back * 10.0f) * Time.deltaTime);
         }
     }
 
     public void PlayBeginAction()
     {
-        this.lbv_front = true;
-        this.lbv_back = false;
+        lbv_front = true;
+        lbv_back = false;
     }
 
     public void StopBeginAction()
     {
-        this.lbv_front = false;
+        lbv_front = false;
         Global.ControlIsAvtive = true;
-        this.ltv_my.position = this.gtv_back.position;
+        ltv_my.position = gtv_back.position;
     }
 
     public void PlayDieAction()
     {
-        this.lbv_die = true;
-        iTween.MoveTo(base.gameObject, this.diePoint.position, 0.5f);
-        iTween.RotateAdd(base.gameObject, new Vector3(-90, 0, 0), 0.3f);
+        lbv_die = true;
+        iTween.MoveTo(gameObject, diePoint.position, 0.5f);
+        iTween.RotateAdd(gameObject, new Vector3(-90, 0, 0), 0.3f);
         Invoke("DieDown", 0.6f);
     }
 
     public void OverDieAction()
     {
-        this.lbv_die = false;
+        lbv_die = false;
     }
 
     public void ResetPostion()
     {
-        this.ltv_my.position = this.initPoint.position;
-        this.ltv_my.rotation = this.initPoint.rotation;
+        ltv_my.position = initPoint.position;
+        ltv_my.rotation = initPoint.rotation;
     }
 
     void DieDown()

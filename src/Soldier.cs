@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Soldier : MonoBehaviour
@@ -20,10 +19,10 @@ public class Soldier : MonoBehaviour
 
     void Start()
     {
-        this.gvv_direction = Vector3.zero;
-        this.gvv_middleDirection = new Vector3(0, 1, 3);
-        this.gvv_leftDirection = new Vector3(-0.5f, 1, 3);
-        this.gvv_rightDirection = new Vector3(0.5f, 1, 3);
+        gvv_direction = Vector3.zero;
+        gvv_middleDirection = new Vector3(0, 1, 3);
+        gvv_leftDirection = new Vector3(-0.5f, 1, 3);
+        gvv_rightDirection = new Vector3(0.5f, 1, 3);
     }
 
     void OnEnable()
@@ -35,41 +34,41 @@ public class Soldier : MonoBehaviour
     //随机设置动画
     void RandomStandbyAnimation()
     {
-        switch (UnityEngine.Random.Range(0, 3))
+        switch (Random.Range(0, 3))
         {
             case 0:
-                this.ltv_action.animation.Play(animationName_standby01);
+                ltv_action.animation.Play(animationName_standby01);
                 break;
             case 1:
-                this.ltv_action.animation.Play(animationName_standby02);
+                ltv_action.animation.Play(animationName_standby02);
                 break;
             case 2:
-                this.ltv_action.animation.Play(animationName_standby03);
+                ltv_action.animation.Play(animationName_standby03);
                 break;
         }
     }
 
     void Update()
     {
-        if (this.lbv_beatenToFly)
+        if (lbv_beatenToFly)
         {
-            base.transform.Translate((this.gvv_direction * 10f) * Time.deltaTime);
-            switch (this.lev_flyKind)
+            transform.Translate((gvv_direction * 10f) * Time.deltaTime);
+            switch (lev_flyKind)
             {
                 case enum_flyKind.font:
-                    this.ltv_rotate.Rotate((Vector3.left) * this.lfv_rotateSpeed * Time.deltaTime, Space.Self);
+                    ltv_rotate.Rotate((Vector3.left) * lfv_rotateSpeed * Time.deltaTime, Space.Self);
                     break;
 
                 case enum_flyKind.back:
-                    this.ltv_rotate.Rotate((Vector3.right) * this.lfv_rotateSpeed * Time.deltaTime, Space.Self);
+                    ltv_rotate.Rotate((Vector3.right) * lfv_rotateSpeed * Time.deltaTime, Space.Self);
                     break;
 
                 case enum_flyKind.left:
-                    this.ltv_rotate.Rotate((Vector3.forward) * this.lfv_rotateSpeed * Time.deltaTime, Space.Self);
+                    ltv_rotate.Rotate((Vector3.forward) * lfv_rotateSpeed * Time.deltaTime, Space.Self);
                     break;
 
                 case enum_flyKind.right:
-                    this.ltv_rotate.Rotate((Vector3.back) * this.lfv_rotateSpeed * Time.deltaTime, Space.Self);
+                    ltv_rotate.Rotate((Vector3.back) * lfv_rotateSpeed * Time.deltaTime, Space.Self);
                     break;
             }
         }
@@ -77,42 +76,42 @@ public class Soldier : MonoBehaviour
 
     public void BeatenToFly()
     {
-        switch (UnityEngine.Random.Range(0, 3))
+        switch (Random.Range(0, 3))
         {
             case 0:
-                this.gvv_direction = this.gvv_leftDirection;
+                gvv_direction = gvv_leftDirection;
                 break;
 
             case 1:
-                this.gvv_direction = this.gvv_middleDirection;
+                gvv_direction = gvv_middleDirection;
                 break;
 
             case 2:
-                this.gvv_direction = this.gvv_rightDirection;
+                gvv_direction = gvv_rightDirection;
                 break;
         }
-        switch (UnityEngine.Random.Range(0, 4))
+        switch (Random.Range(0, 4))
         {
             case 0:
-                this.lev_flyKind = enum_flyKind.left;
+                lev_flyKind = enum_flyKind.left;
                 break;
 
             case 1:
-                this.lev_flyKind = enum_flyKind.right;
+                lev_flyKind = enum_flyKind.right;
                 break;
 
             case 2:
-                this.lev_flyKind = enum_flyKind.font;
+                lev_flyKind = enum_flyKind.font;
                 break;
 
             case 3:
-                this.lev_flyKind = enum_flyKind.back;
+                lev_flyKind = enum_flyKind.back;
                 break;
         }
-        this.lbv_beatenToFly = true;
+        lbv_beatenToFly = true;
         if (!staticSoldier)
-            this.ltv_action.animation.Play(animationName_fly);
-        UnityEngine.Object.Destroy(base.gameObject, 3f);
+            ltv_action.animation.Play(animationName_fly);
+        Destroy(gameObject, 3f);
     }
 
     private enum enum_flyKind
