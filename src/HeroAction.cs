@@ -626,7 +626,7 @@ public class HeroAction : MonoBehaviour {
 		uphillState = false;
 		role.Rotate(Vector3.up,-90);
 		mySpeed = speed_prelude;
-		action.animation.Play("walk");
+		action.animation.Play(animation_Run);
 		//关卡第一次开始在此开启计时器，主要是控制其他部件的启动
 		demoStart = true;
 		demoTimer = 0;
@@ -686,7 +686,7 @@ public class HeroAction : MonoBehaviour {
 		myTransform.position = initPoint.position;
 		myTransform.rotation = initPoint.rotation;
 		
-		action.animation.Play("walk");
+		action.animation.Play(animation_Run);
 	}
 	
 	/// <summary>
@@ -695,9 +695,9 @@ public class HeroAction : MonoBehaviour {
 	public void Attack(){
 		audioAction.PlayActionAudio(AudioAction.AudioKind.Audio_Car);
 		
-		action.animation.Play("attack");
+		action.animation.Play(animation_attack);
 		
-		nextAnimation = "walk";
+		nextAnimation = animation_Run;
 		
 		GameObject effect = (GameObject)Instantiate(effect_attack,figure.position,figure.rotation);
 		effect.transform.parent = figure;

@@ -37,13 +37,11 @@ public class InitGoldCoin : MonoBehaviour {
             if (Global.GoldLevel == level)
             {
 
-                GameObject coin = (GameObject)Instantiate(coinPrefab, transform.position, transform.rotation);
+                coin = (GameObject)Instantiate(coinPrefab, transform.position, transform.rotation);
 
                 coin.tag = tagname;
 
                 coin.transform.parent = transform;
-
-                this.coin = coin;
 
             }
 
@@ -51,13 +49,11 @@ public class InitGoldCoin : MonoBehaviour {
         else
         {
 
-            GameObject coin = (GameObject)Instantiate(coinPrefab, transform.position, transform.rotation);
+            coin = (GameObject)Instantiate(coinPrefab, transform.position, transform.rotation);
 
             coin.tag = tagname;
 
             coin.transform.parent = transform;
-
-            this.coin = coin;
 
         }
 

@@ -28,7 +28,7 @@ public class LoadSolider : MonoBehaviour {
 		}
 		pointX = Random.Range (left.position.x, right.position.x);
 		pointY = Random.Range (up.position.y, down.position.y);
-		Instantiate (prefabSolider, new Vector3 (pointX, pointY, 0.0f), Quaternion.Euler (new Vector3 (0.0f, 0.0f, (float)Random.Range (0, 360))));
+		Instantiate (prefabSolider, new Vector3 (pointX, pointY, 0.0f), Quaternion.Euler (new Vector3 (0.0f, 0.0f, Random.Range (0, 360))));
 	}
 
 	public void Refresh () {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -40,7 +39,7 @@ public class MapManager : MonoBehaviour
     private GameObject map02;
     private GameObject level01;
     private GameObject level02;
-    private int levellevel;
+    private int levelCount;
     private GameObject[] des;
     public int testLevelLevel;
 
@@ -71,7 +70,7 @@ public class MapManager : MonoBehaviour
     //初始化关卡状态
     public void InitLevelState()
     {
-        levellevel = 0;
+        levelCount = 0;
         starLevel.SetActiveRecursively(true);
     }
 
@@ -153,7 +152,7 @@ public class MapManager : MonoBehaviour
         }
         do
         {
-            mapIndex = UnityEngine.Random.Range(0, tempMap.Count);
+            mapIndex = Random.Range(0, tempMap.Count);
             newMap = tempMap[mapIndex];
         } while (sceneName == newMap.name);
         tempMap.RemoveAt(mapIndex);
@@ -198,13 +197,13 @@ public class MapManager : MonoBehaviour
     IEnumerator LevelCut(int tag)
     {
         yield return 3;
-        if (levellevel == 0)
+        if (levelCount == 0)
         {
             tempLevel = tempLevel0;
             if (tempLevel.Count <= 0)
                 ResetLevel(0);
         }
-        else if (levellevel < 3)
+        else if (levelCount < 3)
         {
             tempLevel = tempLevel1;
             if (tempLevel.Count <= 0)
@@ -216,7 +215,7 @@ public class MapManager : MonoBehaviour
             if (tempLevel.Count <= 0)
                 ResetLevel(2);
         }
-        levellevel++;
+        levelCount++;
         switch (tag)
         {
             case 1:
@@ -238,7 +237,7 @@ public class MapManager : MonoBehaviour
         }
         do
         {
-            levelIndex = UnityEngine.Random.Range(0, tempLevel.Count);
+            levelIndex = Random.Range(0, tempLevel.Count);
             newLevel = tempLevel[levelIndex];
         } while (levelName == newLevel.name);
         tempLevel.RemoveAt(levelIndex);
@@ -317,7 +316,7 @@ public class MapManager : MonoBehaviour
     //金币地图
     public void DisplayGoldMap() {
         DisplayBossMap();
-        NGUITools.SetActive(goldCoinMap[UnityEngine.Random.Range(0, goldCoinMap.Length)], true);
+        NGUITools.SetActive(goldCoinMap[Random.Range(0, goldCoinMap.Length)], true);
         starMap.SetActiveRecursively(true);
     }
 
