@@ -1335,7 +1335,7 @@ public class UIManager : MonoBehaviour
 		HideTargetMenu(MenuStates.ReviveMenu);
 		
 		Global.Die=false;
-		base.CancelInvoke("DeathClick");
+		CancelInvoke("DeathClick");
 		
 		heroLogic.Revive();
 		

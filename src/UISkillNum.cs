@@ -4,7 +4,7 @@
  */
 using UnityEngine;
 
-public class UISkillNUm : MonoBehaviour {
+public class UISkillNum : MonoBehaviour {
 	
 	public enum numberKind
 	{

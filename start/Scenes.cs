@@ -134,7 +134,7 @@ public static class Scenes
 		Child<UIScoreLevel>(ui.gameMenu, "scoreLevel");
 		foreach (SkillBookNum.kind kind in Enum.GetValues(typeof(SkillBookNum.kind)))
 			Child<SkillBookNum>(ui.gameMenu, kind.ToString()).myKind = kind;
-		Label<UISkillNUm>(ui.gameMenu, "skillNum");
+		Label<UISkillNum>(ui.gameMenu, "skillNum");
 		// The skill bars show only while a skill runs (UIManager.Skill), the prop skill's icon with its bar.
 		ui.skillBar01 = Obj("skillBar01", r, null, false).AddComponent<UISkillBar>();
 		ui.skillBar02 = Obj("skillBar02", r, null, false).AddComponent<UISkillBar>();
