@@ -416,7 +416,6 @@ public class HeroLogic : MonoBehaviour
         superFly,
     };
 
-
     /// <summary>
     /// 根据当前角色取技能持续时间
     /// </summary>
@@ -1315,7 +1314,7 @@ public class HeroLogic : MonoBehaviour
 
     public void KeyRoll()
     {
-        if ( (bool)myAction ) {
+        if ( myAction ) {
             myAction.IfRoll();
         } else {
             Debug.LogError( "HeroAction is Null" );
